@@ -374,6 +374,7 @@ namespace BelteVia
 				BelteVia.Class.clsGeneral objGeneralC = new BelteVia.Class.clsGeneral();
 				
 				objGeneralC.ReadSetting();
+				BelteVia.Class.clsGeneral.m_strServerIpAddress = System.Net.Dns.GetHostByName(System.Net.Dns.GetHostName()).AddressList[0].ToString();
 			}
 			catch
 			{

@@ -14,8 +14,9 @@ namespace BelteVia.Class
 	{
 
 		public Socket ServerSocket ;
-		string mcastGroup = "239.255.255.250" ;
-		string port = "4567";
+		// Settings: the group and port that discovery uses, unless the environment names others.
+		string mcastGroup = Environment.GetEnvironmentVariable("BRANONOR_DISCOVERY_GROUP") ?? "239.255.255.250" ;
+		string port = Environment.GetEnvironmentVariable("BRANONOR_DISCOVERY_PORT") ?? "4567";
 
 		public Sender()
 		{

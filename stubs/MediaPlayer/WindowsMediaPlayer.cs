@@ -1,0 +1,284 @@
+// Stand-in for Windows Media Player's interop library (Microsoft.MediaPlayer.Interop), which this
+// machine lacks: only the types and members that the server calls. The media library is read from
+// the text file that the environment variable WMP_LIBRARY_FILE names, one item a line:
+//   type|title|artist|album|genre|seconds|path     (type: audio, video or radio)
+//   playlist|name|path;path;...
+// No file, no media. Every instance in a process shares one player, as Media Center has one: one
+// now-playing list, one current item, one position and one shuffle setting.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+
+namespace Microsoft.MediaPlayer.Interop
+{
+    public enum WMPPlayState { wmppsUndefined = 0, wmppsStopped = 1, wmppsPaused = 2, wmppsPlaying = 3 }
+
+    public interface IWMPMedia
+    {
+        string name { get; }
+        string sourceURL { get; }
+        double duration { get; }
+        string durationString { get; }
+        string getItemInfo(string bstrItemName);
+    }
+
+    public interface IWMPPlaylist
+    {
+        int count { get; }
+        IWMPMedia this[int lIndex] { get; }
+        string getItemInfo(string bstrName);
+        void appendItem(IWMPMedia pIWMPMedia);
+        void removeItem(IWMPMedia pIWMPMedia);
+        void moveItem(int lIndexOld, int lIndexNew);
+        void clear();
+    }
+
+    public interface IWMPPlaylistArray
+    {
+        int count { get; }
+        IWMPPlaylist Item(int lIndex);
+    }
+
+    public interface IWMPStringCollection
+    {
+        int count { get; }
+        string Item(int lIndex);
+    }
+
+    class Media : IWMPMedia
+    {
+        readonly string[] fields;
+        public Media(string[] pFields) { fields = pFields; }
+        public string name { get { return fields[1]; } }
+        public string sourceURL { get { return fields[6]; } }
+        public double duration { get { double d; return double.TryParse(fields[5], NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : 0; } }
+        public string durationString { get { return Player.Format(duration); } }
+
+        public string getItemInfo(string bstrItemName)
+        {
+            switch (bstrItemName.ToUpperInvariant())
+            {
+                case "MEDIATYPE": return fields[0];
+                case "TITLE": case "NAME": return fields[1];
+                case "ARTIST": case "AUTHOR": return fields[2];
+                case "ALBUM": case "WM/ALBUMTITLE": return fields[3];
+                case "GENRE": case "WM/GENRE": return fields[4];
+                case "SOURCEURL": return fields[6];
+                default: return "";
+            }
+        }
+    }
+
+    class Playlist : IWMPPlaylist, IWMPPlaylistArray, IWMPStringCollection
+    {
+        readonly string title;
+        readonly List<object> items;
+        public Playlist(string pTitle, IEnumerable<object> pItems) { title = pTitle; items = pItems.ToList(); }
+        public int count { get { lock (Player.Sync) return items.Count; } }
+        public IWMPMedia this[int lIndex] { get { lock (Player.Sync) return (IWMPMedia)items[lIndex]; } }
+        IWMPPlaylist IWMPPlaylistArray.Item(int lIndex) { return (IWMPPlaylist)items[lIndex]; }
+        string IWMPStringCollection.Item(int lIndex) { return (string)items[lIndex]; }
+        public string getItemInfo(string bstrName) { return bstrName == "Title" || bstrName == "Name" ? title : ""; }
+        public void appendItem(IWMPMedia pIWMPMedia) { lock (Player.Sync) items.Add(pIWMPMedia); }
+        public void removeItem(IWMPMedia pIWMPMedia) { lock (Player.Sync) items.Remove(pIWMPMedia); }
+        public void clear() { lock (Player.Sync) items.Clear(); }
+
+        public void moveItem(int lIndexOld, int lIndexNew)
+        {
+            lock (Player.Sync)
+            {
+                object item = items[lIndexOld];
+                items.RemoveAt(lIndexOld);
+                items.Insert(lIndexNew, item);
+            }
+        }
+    }
+
+    /// <summary>The state that every player object of the process shares.</summary>
+    static class Player
+    {
+        public static readonly object Sync = new object();
+        public static readonly Playlist NowPlaying = new Playlist("Now Playing", new object[0]);
+        public static IWMPMedia Current;
+        public static WMPPlayState State = WMPPlayState.wmppsUndefined;
+        public static double Position;
+        public static DateTime Since;
+        public static bool Shuffle;
+
+        static string loadedFile;
+        static DateTime loadedAt;
+        static List<string[]> lines = new List<string[]>();
+        static List<Media> media = new List<Media>();
+
+        public static string Format(double pSeconds)
+        {
+            int seconds = (int)pSeconds;
+            return (seconds / 60).ToString("00") + ":" + (seconds % 60).ToString("00");
+        }
+
+        /// <summary>The library's items, read again when the file or its time changes.</summary>
+        public static List<Media> Library(out List<string[]> pPlaylists)
+        {
+            lock (Sync)
+            {
+                string file = Environment.GetEnvironmentVariable("WMP_LIBRARY_FILE");
+                DateTime time = file != null && File.Exists(file) ? File.GetLastWriteTimeUtc(file) : DateTime.MinValue;
+                if (file != loadedFile || time != loadedAt)
+                {
+                    loadedFile = file;
+                    loadedAt = time;
+                    lines = time == DateTime.MinValue ? new List<string[]>() : File.ReadAllLines(file)
+                        .Where(l => l.Trim().Length > 0 && !l.StartsWith("#")).Select(l => l.Split('|')).ToList();
+                    media = lines.Where(f => f.Length >= 7).Select(f => new Media(f)).ToList();
+                }
+                pPlaylists = lines.Where(f => f.Length == 3 && f[0] == "playlist").ToList();
+                return media;
+            }
+        }
+    }
+
+    public class MediaCollection
+    {
+        static bool Same(string a, string b) { return string.Equals(a, b, StringComparison.OrdinalIgnoreCase); }
+
+        public IWMPStringCollection getAttributeStringCollection(string bstrAttribute, string bstrMediaType)
+        {
+            List<string[]> playlists;
+            return new Playlist("", Player.Library(out playlists).Where(m => Same(m.getItemInfo("MediaType"), bstrMediaType))
+                .Select(m => m.getItemInfo(bstrAttribute)).Distinct(StringComparer.OrdinalIgnoreCase).OrderBy(s => s, StringComparer.OrdinalIgnoreCase));
+        }
+
+        public IWMPPlaylist getByAttribute(string bstrAttribute, string bstrValue)
+        {
+            List<string[]> playlists;
+            return new Playlist(bstrValue, Player.Library(out playlists).Where(m => Same(m.getItemInfo(bstrAttribute), bstrValue)));
+        }
+
+        public IWMPPlaylist getByAuthor(string bstrAuthor) { return getByAttribute("Author", bstrAuthor); }
+        public IWMPPlaylist getByAlbum(string bstrAlbum) { return getByAttribute("Album", bstrAlbum); }
+        public IWMPPlaylist getByGenre(string bstrGenre) { return getByAttribute("Genre", bstrGenre); }
+    }
+
+    public class PlaylistCollection
+    {
+        public IWMPPlaylistArray getAll()
+        {
+            List<string[]> playlists;
+            List<Media> library = Player.Library(out playlists);
+            return new Playlist("", playlists.Select(p => new Playlist(p[1],
+                p[2].Split(';').Select(path => library.FirstOrDefault(m => m.sourceURL == path)).Where(m => m != null))));
+        }
+    }
+
+    public class Controls
+    {
+        public void play()
+        {
+            lock (Player.Sync)
+            {
+                if (Player.Current == null && Player.NowPlaying.count > 0)
+                {
+                    Player.Current = Player.NowPlaying[0];
+                }
+                if (Player.Current != null && Player.State != WMPPlayState.wmppsPlaying)
+                {
+                    Player.Since = DateTime.Now;
+                    Player.State = WMPPlayState.wmppsPlaying;
+                }
+            }
+        }
+
+        public void pause()
+        {
+            lock (Player.Sync)
+            {
+                if (Player.State == WMPPlayState.wmppsPlaying)
+                {
+                    Player.Position = currentPosition;
+                    Player.State = WMPPlayState.wmppsPaused;
+                }
+            }
+        }
+
+        public void stop()
+        {
+            lock (Player.Sync)
+            {
+                Player.Position = 0;
+                Player.State = WMPPlayState.wmppsStopped;
+            }
+        }
+
+        public void playItem(IWMPMedia pIWMPMedia)
+        {
+            lock (Player.Sync)
+            {
+                Player.Current = pIWMPMedia;
+                Player.Position = 0;
+                Player.Since = DateTime.Now;
+                Player.State = WMPPlayState.wmppsPlaying;
+            }
+        }
+
+        /// <summary>Seconds into the current item; it runs on while playing, up to the item's end.</summary>
+        public double currentPosition
+        {
+            get
+            {
+                lock (Player.Sync)
+                {
+                    if (Player.State != WMPPlayState.wmppsPlaying || Player.Current == null)
+                    {
+                        return Player.Position;
+                    }
+                    double position = Player.Position + (DateTime.Now - Player.Since).TotalSeconds;
+                    return Player.Current.duration > 0 ? Math.Min(position, Player.Current.duration) : position;
+                }
+            }
+            set
+            {
+                lock (Player.Sync)
+                {
+                    Player.Position = value;
+                    Player.Since = DateTime.Now;
+                }
+            }
+        }
+
+        public string currentPositionString { get { return Player.Format(currentPosition); } }
+    }
+
+    public class Settings
+    {
+        public bool getMode(string bstrMode) { return bstrMode == "shuffle" && Player.Shuffle; }
+
+        public void setMode(string bstrMode, bool varfMode)
+        {
+            if (bstrMode == "shuffle")
+            {
+                Player.Shuffle = varfMode;
+            }
+        }
+    }
+
+    public class WindowsMediaPlayerClass
+    {
+        public MediaCollection mediaCollection { get { return new MediaCollection(); } }
+        public PlaylistCollection playlistCollection { get { return new PlaylistCollection(); } }
+        public IWMPPlaylist currentPlaylist { get { return Player.NowPlaying; } }
+        public IWMPMedia currentMedia { get { return Player.Current; } }
+        public Controls controls { get { return new Controls(); } }
+        public Settings settings { get { return new Settings(); } }
+        public WMPPlayState playState { get { return Player.State; } }
+
+        /// <summary>The library's item at this address, or a new item named after the file.</summary>
+        public IWMPMedia newMedia(string bstrURL)
+        {
+            List<string[]> playlists;
+            return Player.Library(out playlists).FirstOrDefault(m => m.sourceURL == bstrURL)
+                ?? (IWMPMedia)new Media(new[] { "audio", Path.GetFileNameWithoutExtension(bstrURL), "", "", "", "0", bstrURL });
+        }
+    }
+}

@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BelteVia;
+using BelteVia.Class;
+using Xunit;
+using ZenviNex.BranonorWebReference;
+
+namespace Tests
+{
+    /// <summary>
+    /// The server as its start joins it, in this process: the media library file the player reads,
+    /// the Win32 stand-in's log, the registry's "Path", the channel that clsRemoting registers on
+    /// 127.0.0.1 and a frmBelteVia whose MediaCenterStatustimer serves the now-playing requests.
+    /// </summary>
+    public class ServerFixture : IDisposable
+    {
+        public const int Port = 19877;
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "branonor-tests-" + Guid.NewGuid().ToString("N"));
+        public string Win32Log { get { return Path.Combine(Folder, "win32.log"); } }
+        frmBelteVia main;
+
+        public ServerFixture()
+        {
+            Directory.CreateDirectory(Folder);
+            string library = Path.Combine(Folder, "library.txt");
+            File.WriteAllLines(library, new[]
+            {
+                "audio|Song One|Artist A|Album X|Rock|120|" + Path.Combine(Folder, "x", "one.mp3"),
+                "audio|Song Two|Artist A|Album X|Rock|90|" + Path.Combine(Folder, "x", "two.mp3"),
+                "audio|Other Song|Artist B|Album Y|Jazz|200|" + Path.Combine(Folder, "y", "other.mp3"),
+                "radio|Station One|||Radio|0|http://127.0.0.1:1/one",
+                "playlist|Mix|" + Path.Combine(Folder, "y", "other.mp3") + ";" + Path.Combine(Folder, "x", "one.mp3"),
+            });
+            Environment.SetEnvironmentVariable("WMP_LIBRARY_FILE", library);
+            Environment.SetEnvironmentVariable("WIN32_STUB_LOG", Win32Log);
+            new ModifyRegistry().Write("Path", Folder);
+            Register();
+            // Mono's WinForms keeps to one thread: every form of the tests lives on this one.
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread ui = new Thread(() => { main = new frmBelteVia(); main.Handle.ToString(); ready.Set(); Application.Run(); }) { IsBackground = true };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            ready.WaitOne();
+        }
+
+        /// <summary>Runs the action on the forms' thread.</summary>
+        public void Ui(Action action)
+        {
+            main.Invoke(action);
+        }
+
+        /// <summary>Registers the fixture's channel again, as tests that stop it need.</summary>
+        public void Register()
+        {
+            Assert.True(new clsRemoting().RegisterChannel(Port));
+        }
+
+        public static BranonorServiceService Proxy(int port = Port)
+        {
+            return new BranonorServiceService("http://127.0.0.1:" + port + "/Branonor.soap");
+        }
+
+        /// <summary>The stand-in's log lines written while the action ran.</summary>
+        public string[] Logged(Action action)
+        {
+            int before = File.Exists(Win32Log) ? File.ReadAllLines(Win32Log).Length : 0;
+            action();
+            return File.Exists(Win32Log) ? File.ReadAllLines(Win32Log).Skip(before).ToArray() : new string[0];
+        }
+
+        public void Dispose()
+        {
+            new clsRemoting().UnRegisterChannel();
+            try { Directory.Delete(Folder, true); } catch { }
+        }
+    }
+
+    [CollectionDefinition("server")]
+    public class ServerCollection : ICollectionFixture<ServerFixture> { }
+}
