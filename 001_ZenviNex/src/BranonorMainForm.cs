@@ -7,7 +7,6 @@ using System.Net;
 using System.Reflection;
 
 using ZenviNex.Classes;
-using ZenviNex.ButtonControl;
 using ZenviNex.BranonorWebReference;
 
 //******************************************************************************

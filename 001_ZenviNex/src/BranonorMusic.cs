@@ -1944,7 +1944,7 @@ namespace ZenviNex
             #endregion
             try
             {
-                Music.BranonorMusicAlbum objBranonorMusicAlbum = new Music.BranonorMusicAlbum();
+                BranonorMusicAlbum objBranonorMusicAlbum = new BranonorMusicAlbum();
                 objBranonorMusicAlbum.m_ParentItems = objPlayList.m_iNoOfParentItems;
                 // Passed by ref, so the child screen can replace this form's play list and title
                 // image references.
@@ -2133,7 +2133,7 @@ namespace ZenviNex
 
             try
             {
-                Music.BranonorMusicSearch objBranonorMusicSearch = new Music.BranonorMusicSearch();
+                BranonorMusicSearch objBranonorMusicSearch = new BranonorMusicSearch();
                 objBranonorMusicSearch.BringToFront();
                 objBranonorMusicSearch.Show();
             }
@@ -2548,7 +2548,7 @@ namespace ZenviNex
                         case SongSources.PlayList:
                             try
                             {
-                                ZenviNex.Music.BranonorMusicAlbum objBranonorMusicAlbum = new ZenviNex.Music.BranonorMusicAlbum();
+                                BranonorMusicAlbum objBranonorMusicAlbum = new BranonorMusicAlbum();
                                 objBranonorMusicAlbum.m_ParentItems = objPlayList.m_iNoOfParentItems;                                
                                 // Playlists are opened by absolute position, Index plus the page
                                 // start. For example, row 3 (Index 2) on the page starting at 14
@@ -2562,7 +2562,7 @@ namespace ZenviNex
                         case SongSources.Artist:
                             try
                             {
-                                ZenviNex.Music.BranonorMusicAlbum objBranonorMusicAlbum = new ZenviNex.Music.BranonorMusicAlbum();
+                                BranonorMusicAlbum objBranonorMusicAlbum = new BranonorMusicAlbum();
                                 objBranonorMusicAlbum.m_ParentItems = objPlayList.m_iNoOfParentItems;                                
                                 objBranonorMusicAlbum.LoadSongsForArtist(objImage.Caption, ref objPlayList, ref imgArtist);
                                 objBranonorMusicAlbum.BringToFront();
@@ -2573,7 +2573,7 @@ namespace ZenviNex
                         case SongSources.Genre:
                             try
                             {
-                                ZenviNex.Music.BranonorMusicAlbum objBranonorMusicAlbum = new ZenviNex.Music.BranonorMusicAlbum();
+                                BranonorMusicAlbum objBranonorMusicAlbum = new BranonorMusicAlbum();
                                 objBranonorMusicAlbum.m_ParentItems = objPlayList.m_iNoOfParentItems;                                
                                 objBranonorMusicAlbum.LoadSongsForGenre(objImage.Caption, ref objPlayList, ref imgGenre);
                                 objBranonorMusicAlbum.BringToFront();
@@ -2584,7 +2584,7 @@ namespace ZenviNex
                         case SongSources.Album:
                             try
                             {
-                                ZenviNex.Music.BranonorMusicAlbum objBranonorMusicAlbum = new ZenviNex.Music.BranonorMusicAlbum();
+                                BranonorMusicAlbum objBranonorMusicAlbum = new BranonorMusicAlbum();
                                 objBranonorMusicAlbum.m_ParentItems = objPlayList.m_iNoOfParentItems;                                
                                 objBranonorMusicAlbum.LoadSongsForAlbum(objImage.Caption, ref objPlayList, ref imgAlbum);
                                 objBranonorMusicAlbum.BringToFront();

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Runtime.InteropServices;
 
-using ImageLabelButtonDLL;
 
 using ZenviNex;
 

@@ -1,6 +1,7 @@
 /*
  * Stand-in for the Windows system DLLs that the server imports (user32, kernel32, advapi32,
- * powrprof) and for Media Center, whose window FindWindow finds. Each call is appended as one
+ * powrprof), for those of Windows CE that the client imports (coredll, aygshell) and for Media
+ * Center, whose window FindWindow finds. Each call is appended as one
  * line, the function's name and its arguments, to the file that WIN32_STUB_LOG names, so a run
  * shows which keys reached Media Center and which power action was asked for. Nothing here
  * shuts down, logs off or suspends this machine.
@@ -108,3 +109,8 @@ int SetSuspendState(int bHibernate, int bForce, int bWakeupEventsDisabled)
     logcall("SetSuspendState %d %d %d", bHibernate, bForce, bWakeupEventsDisabled);
     return 1;
 }
+
+/* coredll and aygshell (Windows CE) */
+int SipShowIM(int dwFlag) { logcall("SipShowIM %d", dwFlag); return 1; }
+void *GetCapture(void) { logcall("GetCapture"); return (void *)1; }
+int SHFullScreen(void *hwndRequester, unsigned int dwState) { logcall("SHFullScreen %p %u", hwndRequester, dwState); return 1; }

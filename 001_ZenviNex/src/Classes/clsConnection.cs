@@ -40,7 +40,7 @@ namespace ZenviNex.Classes
                 XmlDocument objXmlDocument = new XmlDocument();
                 // With no resolver, loading never fetches external DTDs or entities.
                 objXmlDocument.XmlResolver = null;
-                string strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                string strPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
                 string _SettingFileName = Path.Combine(strPath, "AppSetting.xml");
                 if (File.Exists(_SettingFileName))
                 {
@@ -83,7 +83,7 @@ namespace ZenviNex.Classes
             {
                 XmlDocument objXmlDocument = new XmlDocument();
                 objXmlDocument.XmlResolver = null;
-                string strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                string strPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
                 string _SettingFileName = Path.Combine(strPath, "AppSetting.xml");
                 if (File.Exists(_SettingFileName))
                 {
@@ -128,7 +128,7 @@ namespace ZenviNex.Classes
             {
                 XmlDocument objXmlDocument = new XmlDocument();
                 objXmlDocument.XmlResolver = null;
-                string strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                string strPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
                 string _SettingFileName = Path.Combine(strPath, "AppSetting.xml");
                 if (File.Exists(_SettingFileName))
                 {
@@ -268,7 +268,7 @@ namespace ZenviNex.Classes
             {
                 XmlDocument objXmlDocument = new XmlDocument();
                 objXmlDocument.XmlResolver = null;
-                string strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                string strPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
                 string _SettingFileName = Path.Combine(strPath, "AppSetting.xml");
                 if (File.Exists(_SettingFileName))
                 {
@@ -316,7 +316,7 @@ namespace ZenviNex.Classes
             {
                 XmlDocument objXmlDocument = new XmlDocument();
                 objXmlDocument.XmlResolver = null;
-                string strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                string strPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
                 string _SettingFileName = Path.Combine(strPath, "AppSetting.xml");
                 if (File.Exists(_SettingFileName))
                 {
