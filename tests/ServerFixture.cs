@@ -37,6 +37,9 @@ namespace Tests
             Environment.SetEnvironmentVariable("WMP_LIBRARY_FILE", library);
             Environment.SetEnvironmentVariable("WIN32_STUB_LOG", Win32Log);
             new ModifyRegistry().Write("Path", Folder);
+            // The client reads its server from AppSetting.xml beside its exe: this machine's.
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(typeof(ZenviNex.BranonorMainForm).Assembly.Location), "AppSetting.xml"),
+                "<configuration><serverSetting Room='Test Room'><ServerIP>127.0.0.1</ServerIP><Port>" + Port + "</Port></serverSetting></configuration>");
             Register();
             // Mono's WinForms keeps to one thread: every form of the tests lives on this one.
             ManualResetEvent ready = new ManualResetEvent(false);
@@ -56,6 +59,38 @@ namespace Tests
         public void Register()
         {
             Assert.True(new clsRemoting().RegisterChannel(Port));
+        }
+
+        /// <summary>
+        /// Runs the action on the forms' thread and gives the text of the message box it shows,
+        /// closing that box, or null when it shows none.
+        /// </summary>
+        public string MessageShownBy(Action action)
+        {
+            string text = null;
+            Ui(() =>
+            {
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (sender, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (box != null)
+                    {
+                        text = ServerTests.Field<string>(box, "msgbox_text");
+                        timer.Stop();
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                try { action(); } finally { timer.Dispose(); }
+            });
+            return text;
+        }
+
+        /// <summary>The open form of this type, or null.</summary>
+        public static T Open<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().LastOrDefault();
         }
 
         public static BranonorServiceService Proxy(int port = Port)
