@@ -17,7 +17,7 @@ namespace Tests
     /// </summary>
     public class ServerFixture : IDisposable
     {
-        public const int Port = 19877;
+        public const int Port = 19877, DiscoveryPort = 19883;
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "branonor-tests-" + Guid.NewGuid().ToString("N"));
         public string Win32Log { get { return Path.Combine(Folder, "win32.log"); } }
         frmBelteVia main;
@@ -37,6 +37,11 @@ namespace Tests
             Environment.SetEnvironmentVariable("WMP_LIBRARY_FILE", library);
             Environment.SetEnvironmentVariable("WIN32_STUB_LOG", Win32Log);
             new ModifyRegistry().Write("Path", Folder);
+            // Discovery on this machine: the server's Sender answers on 127.0.0.1.
+            Environment.SetEnvironmentVariable("BRANONOR_DISCOVERY_GROUP", "127.0.0.1");
+            Environment.SetEnvironmentVariable("BRANONOR_DISCOVERY_PORT", DiscoveryPort.ToString());
+            object sender = Activator.CreateInstance(typeof(frmBelteVia).Assembly.GetType("BelteVia.Class.Sender"));
+            new Thread(() => sender.GetType().GetMethod("Receiveme").Invoke(sender, null)) { IsBackground = true }.Start();
             // The client reads its server from AppSetting.xml beside its exe: this machine's.
             File.WriteAllText(Path.Combine(Path.GetDirectoryName(typeof(ZenviNex.BranonorMainForm).Assembly.Location), "AppSetting.xml"),
                 "<configuration><serverSetting Room='Test Room'><ServerIP>127.0.0.1</ServerIP><Port>" + Port + "</Port></serverSetting></configuration>");
@@ -65,7 +70,7 @@ namespace Tests
         /// Runs the action on the forms' thread and gives the text of the message box it shows,
         /// closing that box, or null when it shows none.
         /// </summary>
-        public string MessageShownBy(Action action)
+        public string MessageShownBy(Action action, DialogResult answer = DialogResult.OK)
         {
             string text = null;
             Ui(() =>
@@ -78,7 +83,7 @@ namespace Tests
                     {
                         text = ServerTests.Field<string>(box, "msgbox_text");
                         timer.Stop();
-                        box.Close();
+                        box.DialogResult = answer;
                     }
                 };
                 timer.Start();
@@ -98,12 +103,37 @@ namespace Tests
             return new BranonorServiceService("http://127.0.0.1:" + port + "/Branonor.soap");
         }
 
-        /// <summary>The stand-in's log lines written while the action ran.</summary>
-        public string[] Logged(Action action)
+        /// <summary>
+        /// The stand-in's log lines written after the action ran; with until, once they meet it
+        /// (the remote's calls that do not wait for their answer), or after 5 seconds.
+        /// </summary>
+        public string[] Logged(Action action, Func<string[], bool> until = null)
         {
             int before = File.Exists(Win32Log) ? File.ReadAllLines(Win32Log).Length : 0;
             action();
-            return File.Exists(Win32Log) ? File.ReadAllLines(Win32Log).Skip(before).ToArray() : new string[0];
+            string[] lines = new string[0];
+            for (int wait = 0; wait < 50; wait++)
+            {
+                lines = File.Exists(Win32Log) ? File.ReadAllLines(Win32Log).Skip(before).ToArray() : new string[0];
+                if (until == null || until(lines))
+                {
+                    break;
+                }
+                Thread.Sleep(100);
+            }
+            return lines;
+        }
+
+        /// <summary>The keys pressed, "vk scan flags extra" each, going down and up.</summary>
+        public static string[] Keys(string[] logged)
+        {
+            return logged.Where(l => l.StartsWith("keybd_event ")).Select(l => l.Substring(12)).ToArray();
+        }
+
+        /// <summary>The virtual keys pressed down, in order.</summary>
+        public static string Pressed(string[] logged)
+        {
+            return string.Join(" ", Keys(logged).Where(k => k.EndsWith(" 0 0 0")).Select(k => k.Split(' ')[0]));
         }
 
         public void Dispose()

@@ -46,7 +46,8 @@ namespace Tests
 
             proxy.PutMediaCurrentPosition(65);
             Thread.Sleep(6500);
-            Assert.StartsWith("01:0", proxy.GetMediaCurrentPosition());
+            string[] position = proxy.GetMediaCurrentPosition().Split(':');
+            Assert.InRange(int.Parse(position[0]) * 60 + int.Parse(position[1]), 66, 80);
 
             proxy.SetShuffle(true);
             Assert.True(proxy.GetShuffle());
@@ -58,10 +59,6 @@ namespace Tests
             Assert.Equal(new[] { "No Media Items Present" }, proxy.GetNowPlayingMetaData(0, 1));
         }
 
-        static string[] Keys(string[] logged)
-        {
-            return logged.Where(l => l.StartsWith("keybd_event ")).Select(l => l.Substring(12)).ToArray();
-        }
 
         [Fact]
         public void NavigationKey_PressesTheArrowOnMediaCentersWindow()
@@ -69,15 +66,15 @@ namespace Tests
             string[] logged = server.Logged(() => ServerFixture.Proxy().Left());
             Assert.Contains("FindWindow \"eHome Render Window\" \"Media Center\" -> 19779", logged);
             Assert.Contains("SetForegroundWindow 19779", logged);
-            Assert.Equal(new[] { "37 0 0 0", "37 0 2 0" }, Keys(logged));
+            Assert.Equal(new[] { "37 0 0 0", "37 0 2 0" }, ServerFixture.Keys(logged));
         }
 
         [Fact]
         public void PlaybackKey_PressesItsShortcut()
         {
             Assert.Equal(new[] { "17 0 0 0", "16 0 0 0", "80 0 0 0", "80 0 2 0", "16 0 2 0", "17 0 2 0" },
-                Keys(server.Logged(() => ServerFixture.Proxy().Play())));
-            Assert.Equal(new[] { "17 0 0 0", "70 0 0 0", "70 0 2 0", "17 0 2 0" }, Keys(server.Logged(() => ServerFixture.Proxy().Next())));
+                ServerFixture.Keys(server.Logged(() => ServerFixture.Proxy().Play())));
+            Assert.Equal(new[] { "17 0 0 0", "70 0 0 0", "70 0 2 0", "17 0 2 0" }, ServerFixture.Keys(server.Logged(() => ServerFixture.Proxy().Next())));
         }
 
         [Fact]
@@ -99,12 +96,12 @@ namespace Tests
             var proxy = ServerFixture.Proxy();
             try
             {
-                Assert.Equal(new[] { "50 0 0 0", "50 0 2 0" }, Keys(server.Logged(() => proxy.Button_2())));
+                Assert.Equal(new[] { "50 0 0 0", "50 0 2 0" }, ServerFixture.Keys(server.Logged(() => proxy.Button_2())));
                 proxy.NumericOffOn(true);
-                Assert.Equal(new[] { "65 0 0 0", "65 0 2 0" }, Keys(server.Logged(() => proxy.Button_2())));
+                Assert.Equal(new[] { "65 0 0 0", "65 0 2 0" }, ServerFixture.Keys(server.Logged(() => proxy.Button_2())));
                 // Pressed again at once: the letter is taken back and the next one typed.
-                Assert.Equal(new[] { "8 0 0 0", "8 0 2 0", "66 0 0 0", "66 0 2 0" }, Keys(server.Logged(() => proxy.Button_2())));
-                Assert.Equal(new[] { "32 0 0 0", "32 0 2 0" }, Keys(server.Logged(() => proxy.Button_0())));
+                Assert.Equal(new[] { "8 0 0 0", "8 0 2 0", "66 0 0 0", "66 0 2 0" }, ServerFixture.Keys(server.Logged(() => proxy.Button_2())));
+                Assert.Equal(new[] { "32 0 0 0", "32 0 2 0" }, ServerFixture.Keys(server.Logged(() => proxy.Button_0())));
             }
             finally
             {
