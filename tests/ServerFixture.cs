@@ -20,7 +20,7 @@ namespace Tests
         public const int Port = 19877, DiscoveryPort = 19883;
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "branonor-tests-" + Guid.NewGuid().ToString("N"));
         public string Win32Log { get { return Path.Combine(Folder, "win32.log"); } }
-        frmBelteVia main;
+        Form main, client;
 
         public ServerFixture()
         {
@@ -33,7 +33,11 @@ namespace Tests
                 "audio|Other Song|Artist B|Album Y|Jazz|200|" + Path.Combine(Folder, "y", "other.mp3"),
                 "radio|Station One|||Radio|0|http://127.0.0.1:1/one",
                 "playlist|Mix|" + Path.Combine(Folder, "y", "other.mp3") + ";" + Path.Combine(Folder, "x", "one.mp3"),
-            });
+            }.Concat(Enumerable.Range(1, 8).Select(i => "audio|Track " + i + "|Artist C|Long Album|Pop|60|" + Path.Combine(Folder, "long", "track" + i + ".mp3")))
+             .Concat(Enumerable.Range(2, 6).Select(i => "radio|Station " + i + "|||Radio|0|http://127.0.0.1:1/" + i)));
+            // Album X's folder holds its picture.
+            Directory.CreateDirectory(Path.Combine(Folder, "x"));
+            File.Copy(typeof(ServerFixture).Assembly.Location.Replace("Tests.dll", "Folder.jpg"), Path.Combine(Folder, "x", "Folder.jpg"));
             Environment.SetEnvironmentVariable("WMP_LIBRARY_FILE", library);
             Environment.SetEnvironmentVariable("WIN32_STUB_LOG", Win32Log);
             new ModifyRegistry().Write("Path", Folder);
@@ -46,18 +50,28 @@ namespace Tests
             File.WriteAllText(Path.Combine(Path.GetDirectoryName(typeof(ZenviNex.BranonorMainForm).Assembly.Location), "AppSetting.xml"),
                 "<configuration><serverSetting Room='Test Room'><ServerIP>127.0.0.1</ServerIP><Port>" + Port + "</Port></serverSetting></configuration>");
             Register();
-            // Mono's WinForms keeps to one thread: every form of the tests lives on this one.
+            // The server's form runs the tick on a thread of its own, as in its own process; the
+            // client's forms share one other thread (Mono's WinForms fails when two threads build
+            // forms at once, so the second starts when the first is ready).
+            main = Started(() => new frmBelteVia());
+            client = Started(() => new Form());
+        }
+
+        static Form Started(Func<Form> make)
+        {
+            Form form = null;
             ManualResetEvent ready = new ManualResetEvent(false);
-            Thread ui = new Thread(() => { main = new frmBelteVia(); main.Handle.ToString(); ready.Set(); Application.Run(); }) { IsBackground = true };
+            Thread ui = new Thread(() => { form = make(); form.Handle.ToString(); ready.Set(); Application.Run(); }) { IsBackground = true };
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
             ready.WaitOne();
+            return form;
         }
 
-        /// <summary>Runs the action on the forms' thread.</summary>
+        /// <summary>Runs the action on the client's forms' thread.</summary>
         public void Ui(Action action)
         {
-            main.Invoke(action);
+            client.Invoke(action);
         }
 
         /// <summary>Registers the fixture's channel again, as tests that stop it need.</summary>

@@ -17,19 +17,19 @@ namespace Tests
         public void Library_ListsAlbumsArtistsGenresPlaylistsSongsAndStations()
         {
             var proxy = ServerFixture.Proxy();
-            Assert.Equal(2, proxy.NoOfAlbum());
+            Assert.Equal(3, proxy.NoOfAlbum());
             Assert.Equal(new[] { "Album X", "Album Y" }, proxy.GetAlbums(0, 2));
             Assert.Equal(new[] { "Artist A", "Artist B" }, proxy.GetArtists(0, 2));
-            Assert.Equal(new[] { "Jazz", "Rock" }, proxy.GetGenres(0, proxy.NoOfGenres()));
+            Assert.Equal(new[] { "Jazz", "Pop", "Rock" }, proxy.GetGenres(0, proxy.NoOfGenres()));
             Assert.Equal(new[] { "Mix" }, proxy.GetPlayLists(0, proxy.NoOfPlayLists()));
-            Assert.Equal(3, proxy.TotalNoOfSongs());
+            Assert.Equal(11, proxy.TotalNoOfSongs());
 
             Assert.Equal(2, proxy.NoOfSongsInAnAlbum("Album X"));
             string[] songs = proxy.GetSongsWithAlbum("Album X", 0, 2);
             Assert.Equal(new[] { "Song One", "Song Two" }, songs.Select(s => s.Split('@')[0]));
             Assert.Equal(Path.Combine(server.Folder, "x", "one.mp3"), songs[0].Split('@')[4]);
             Assert.Equal("Other Song", proxy.GetSongsWithPlayListIndex(0, 0, proxy.NoOfSongsInAPlayList(0))[0].Split('@')[0]);
-            Assert.Equal(new[] { "Station One" }, proxy.GetRadioStations());
+            Assert.Equal("Station One,Station 2,Station 3,Station 4,Station 5,Station 6,Station 7", string.Join(",", proxy.GetRadioStations()));
         }
 
         [Fact]

@@ -280,7 +280,14 @@ namespace BelteVia
 		public int NoOfSongsInAGenre(string pGenreName) { return Library(p => p.GetNoOfSongsInAGenre(pGenreName)); }
 		public string[] GetSongsWithGenre(string pGenreName, int pStartIndex, int pEndIndex) { return Library(p => p.GetSongsForAGenre(pGenreName, pStartIndex, pEndIndex)); }
 		public int NoOfSongsBySearch(string pSearchValue) { return Library(p => p.noOfSongsBySearch(pSearchValue)); }
-		public string[] GetSongsBySearch(string pSearchValue, int pStartIndex, int pEndIndex) { return Library(p => p.GetSongsBySearch(pSearchValue, pStartIndex, pEndIndex)); }
+		/// <summary>
+		/// "value:Attribute" and "name:Song:index" records, each closed by the '@' after which the
+		/// remote reads no more.
+		/// </summary>
+		public string[] GetSongsBySearch(string pSearchValue, int pStartIndex, int pEndIndex)
+		{
+			return Array.ConvertAll(Library(p => p.GetSongsBySearch(pSearchValue, pStartIndex, pEndIndex)) ?? new string[0], r => r == null ? null : r + "@");
+		}
 		public string GetSongsForSearch(int pStartIndex) { return Library(p => p.GetSongForSearch(pStartIndex)); }
 		public string getAlbumImage(string pSongPath) { return Library(p => p.GetAlbumImage(pSongPath)); }
 		public string[] GetRadioStations() { return Library(p => p.GetRadio("MediaType", "Radio")); }

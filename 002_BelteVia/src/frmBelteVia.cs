@@ -92,6 +92,8 @@ namespace BelteVia
 			
 			m_objMediaPlayer = new Microsoft.MediaPlayer.Interop.WindowsMediaPlayerClass();
 			objGarbageCollectThread = new System.Threading.Timer(new TimerCallback(CallGarbageCollection), null, 2000, 20000);
+			objNowPlayingCallBack = new TimerCallback(CallMediaCenterStatusTimer);
+			objNowPlayingThread = new System.Threading.Timer(objNowPlayingCallBack, null, 1000, 1000);
 		}
 
 		/// <summary>

@@ -4,12 +4,14 @@
 //   type|title|artist|album|genre|seconds|path     (type: audio, video or radio)
 //   playlist|name|path;path;...
 // No file, no media. Every instance in a process shares one player, as Media Center has one: one
-// now-playing list, one current item, one position and one shuffle setting.
+// now-playing list, one current item, one position and one shuffle setting; the play, pause and
+// stop keys that reach Media Center (stubs/win32) play, pause and stop it.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 
 namespace Microsoft.MediaPlayer.Interop
 {
@@ -112,6 +114,73 @@ namespace Microsoft.MediaPlayer.Interop
         static List<string[]> lines = new List<string[]>();
         static List<Media> media = new List<Media>();
 
+        [DllImport("win32stub")]
+        static extern int MediaCenterTransport();
+        static bool mediaCenter = true;
+
+        /// <summary>
+        /// Takes the play, pause or stop key that last reached Media Center (the Win32 stand-in), as
+        /// Media Center plays through this player.
+        /// </summary>
+        public static void TakeKeys()
+        {
+            int key = 0;
+            try
+            {
+                key = mediaCenter ? MediaCenterTransport() : 0;
+            }
+            catch (Exception)
+            {
+                mediaCenter = false;
+            }
+            if (key != 0)
+            {
+                Transport(key);
+            }
+        }
+
+        /// <summary>1 plays the current item (the list's first when there is none), 2 pauses, 3 stops.</summary>
+        public static void Transport(int action)
+        {
+            lock (Sync)
+            {
+                TakeKeys();
+                if (action == 1 && Current == null && NowPlaying.count > 0)
+                {
+                    Current = NowPlaying[0];
+                }
+                if (action == 1 && Current != null && State != WMPPlayState.wmppsPlaying)
+                {
+                    Since = DateTime.Now;
+                    State = WMPPlayState.wmppsPlaying;
+                }
+                else if (action == 2 && State == WMPPlayState.wmppsPlaying)
+                {
+                    Position = Elapsed();
+                    State = WMPPlayState.wmppsPaused;
+                }
+                else if (action == 3)
+                {
+                    Position = 0;
+                    State = WMPPlayState.wmppsStopped;
+                }
+            }
+        }
+
+        public static double Elapsed()
+        {
+            lock (Sync)
+            {
+                TakeKeys();
+                if (State != WMPPlayState.wmppsPlaying || Current == null)
+                {
+                    return Position;
+                }
+                double position = Position + (DateTime.Now - Since).TotalSeconds;
+                return Current.duration > 0 ? Math.Min(position, Current.duration) : position;
+            }
+        }
+
         public static string Format(double pSeconds)
         {
             int seconds = (int)pSeconds;
@@ -174,47 +243,15 @@ namespace Microsoft.MediaPlayer.Interop
 
     public class Controls
     {
-        public void play()
-        {
-            lock (Player.Sync)
-            {
-                if (Player.Current == null && Player.NowPlaying.count > 0)
-                {
-                    Player.Current = Player.NowPlaying[0];
-                }
-                if (Player.Current != null && Player.State != WMPPlayState.wmppsPlaying)
-                {
-                    Player.Since = DateTime.Now;
-                    Player.State = WMPPlayState.wmppsPlaying;
-                }
-            }
-        }
-
-        public void pause()
-        {
-            lock (Player.Sync)
-            {
-                if (Player.State == WMPPlayState.wmppsPlaying)
-                {
-                    Player.Position = currentPosition;
-                    Player.State = WMPPlayState.wmppsPaused;
-                }
-            }
-        }
-
-        public void stop()
-        {
-            lock (Player.Sync)
-            {
-                Player.Position = 0;
-                Player.State = WMPPlayState.wmppsStopped;
-            }
-        }
+        public void play() { Player.Transport(1); }
+        public void pause() { Player.Transport(2); }
+        public void stop() { Player.Transport(3); }
 
         public void playItem(IWMPMedia pIWMPMedia)
         {
             lock (Player.Sync)
             {
+                Player.TakeKeys();
                 Player.Current = pIWMPMedia;
                 Player.Position = 0;
                 Player.Since = DateTime.Now;
@@ -225,18 +262,7 @@ namespace Microsoft.MediaPlayer.Interop
         /// <summary>Seconds into the current item; it runs on while playing, up to the item's end.</summary>
         public double currentPosition
         {
-            get
-            {
-                lock (Player.Sync)
-                {
-                    if (Player.State != WMPPlayState.wmppsPlaying || Player.Current == null)
-                    {
-                        return Player.Position;
-                    }
-                    double position = Player.Position + (DateTime.Now - Player.Since).TotalSeconds;
-                    return Player.Current.duration > 0 ? Math.Min(position, Player.Current.duration) : position;
-                }
-            }
+            get { return Player.Elapsed(); }
             set
             {
                 lock (Player.Sync)
@@ -268,10 +294,10 @@ namespace Microsoft.MediaPlayer.Interop
         public MediaCollection mediaCollection { get { return new MediaCollection(); } }
         public PlaylistCollection playlistCollection { get { return new PlaylistCollection(); } }
         public IWMPPlaylist currentPlaylist { get { return Player.NowPlaying; } }
-        public IWMPMedia currentMedia { get { return Player.Current; } }
+        public IWMPMedia currentMedia { get { Player.TakeKeys(); return Player.Current; } }
         public Controls controls { get { return new Controls(); } }
         public Settings settings { get { return new Settings(); } }
-        public WMPPlayState playState { get { return Player.State; } }
+        public WMPPlayState playState { get { Player.TakeKeys(); return Player.State; } }
 
         /// <summary>The library's item at this address, or a new item named after the file.</summary>
         public IWMPMedia newMedia(string bstrURL)

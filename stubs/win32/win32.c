@@ -57,9 +57,24 @@ int GetDesktopWindow(void) { logcall("GetDesktopWindow"); return 1; }
 int GetWindowThreadProcessId(int hWnd, int lpdwProcessId) { logcall("GetWindowThreadProcessId %d %d", hWnd, lpdwProcessId); return hWnd == MEDIA_CENTER_WINDOW ? 2 : 0; }
 int AttachThreadInput(int idAttach, int idAttachTo, int fAttach) { logcall("AttachThreadInput %d %d %d", idAttach, idAttachTo, fAttach); return 1; }
 int PostMessage(int hWnd, int Msg, int wParam, int lParam) { logcall("PostMessage %d %d %d %d", hWnd, Msg, wParam, lParam); return hWnd != 0; }
+/* Media Center's play (Ctrl+Shift+P), pause (Ctrl+P) and stop (Ctrl+Shift+S) keys, kept for the
+ * media player stand-in through which Media Center plays: MediaCenterTransport gives the last one
+ * (1 play, 2 pause, 3 stop, 0 none) and clears it. */
+static int control_down, shift_down, transport;
+int MediaCenterTransport(void) { int key = transport; transport = 0; return key; }
+
 int keybd_event(unsigned char bVk, unsigned char bScan, long long dwFlags, long long dwExtraInfo)
 {
+    int down = (dwFlags & 2) == 0;
     logcall("keybd_event %d %d %lld %lld", bVk, bScan, dwFlags, dwExtraInfo);
+    if (bVk == 0x11)
+        control_down = down;
+    else if (bVk == 0x10)
+        shift_down = down;
+    else if (down && control_down && bVk == 'P')
+        transport = shift_down ? 1 : 2;
+    else if (down && control_down && shift_down && bVk == 'S')
+        transport = 3;
     return 1;
 }
 long long MapVirtualKey(long long uCode, long long uMapType) { logcall("MapVirtualKey %lld %lld", uCode, uMapType); return 0; }
