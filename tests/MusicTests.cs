@@ -103,5 +103,199 @@ namespace Tests
             Leave(songs);
             Click(music, "imgBack_Click");
         }
+
+        BranonorMusic OpenMusic()
+        {
+            BranonorMusic music = Open(() => new BranonorMusic());
+            Eventually(() => Field<ImageFourStateButton>(music, "m_imgAlbums").Enabled);
+            server.Ui(() => { });
+            return music;
+        }
+
+        /// <summary>Makes the now-playing list these songs, through the server's tick.</summary>
+        void Queue(params string[] paths)
+        {
+            var proxy = ServerFixture.Proxy();
+            proxy.AddAndPlayASong("first&" + paths[0]);
+            Eventually(() => proxy.NoOfSongsInNowPlaying() == 1);
+            // What AddAListOfSongs(songs) leaves for the tick; Mono's remoting refuses that call.
+            new BelteVia.BranonorService().AddAListOfSongs(paths.Skip(1).ToArray());
+            Eventually(() => proxy.NoOfSongsInNowPlaying() == paths.Length);
+        }
+
+        [Fact]
+        public void SongList_PagesSelectsAndPlays_AndShowsTheAlbumPicture()
+        {
+            BranonorMusic music = OpenMusic();
+            Click(music, "imgAlbums_Click");
+            Click(Field<ImageLabelButton[]>(music, "ImageLabels")[0]);
+            BranonorMusicAlbum album = ServerFixture.Open<BranonorMusicAlbum>();
+            Assert.Equal(new[] { "Song One", "Song Two" }, Rows(album));
+            Assert.Equal("2 of 2", Field<ImageLabelButton>(album, "m_imgNoLabel").Text);
+            Thread.Sleep(1000);
+            Assert.True(Field<PictureBox>(album, "pbAlbum").Visible);
+
+            Click(Field<ImageLabelButton[]>(album, "ImageLabels")[1]);
+            Assert.True(Field<ImageLabelButton[]>(album, "ImageLabels")[1].Pressed);
+            Click(album, "cmdPlay_Click");
+            Eventually(() => Playing() == "Song Two 3 0");
+            Assert.Equal("Song Two 3 0", Playing());
+
+            Click(album, "cmdView_Click");
+            Assert.NotNull(ServerFixture.Open<BranonorQueue>());
+            Click(ServerFixture.Open<BranonorQueue>(), "imgBack_Click");
+            Leave(album);
+
+            Click(music, "imgAlbums_Click");
+            Click(Field<ImageLabelButton[]>(music, "ImageLabels")[2]);
+            BranonorMusicAlbum longAlbum = ServerFixture.Open<BranonorMusicAlbum>();
+            Assert.Equal("7 of 8", Field<ImageLabelButton>(longAlbum, "m_imgNoLabel").Text);
+            Click(longAlbum, "imgScrollDown_Click");
+            Assert.Equal(new[] { "Track 8" }, Rows(longAlbum));
+            Assert.Equal("8 of 8", Field<ImageLabelButton>(longAlbum, "m_imgNoLabel").Text);
+            Click(longAlbum, "imgScrollUp_Click");
+            Assert.Equal(7, Rows(longAlbum).Length);
+            Leave(longAlbum);
+            Click(music, "imgBack_Click");
+        }
+
+        [Fact]
+        public void Search_FindsArtistsAlbumsGenresAndSongs_AndOpensThem()
+        {
+            BranonorMusic music = OpenMusic();
+            BranonorMusicSearch search = null;
+            server.Ui(() => { search = new BranonorMusicSearch(); search.Show(); });
+            TextBox text = Field<TextBox>(search, "txtSearch");
+            server.Ui(() => text.Text = "zzz");
+            Click(search, "imgFind_Click");
+            Assert.Equal(new[] { "No Match" }, Rows(search));
+
+            server.Ui(() => text.Text = "track");
+            Click(search, "imgFind_Click");
+            Assert.Equal(Enumerable.Range(1, 6).Select(i => "SG  Track " + i), Rows(search));
+            Click(search, "imgScrollDown_Click");
+            Assert.Equal(new[] { "SG  Track 7", "SG  Track 8" }, Rows(search));
+
+            server.Ui(() => text.Text = "album");
+            Click(search, "imgFind_Click");
+            Assert.Equal(new[] { "AL  Album X", "AL  Album Y", "AL  Long Album" }, Rows(search));
+            Click(Field<ImageLabelButton[]>(search, "ImageLabels")[1]);
+            BranonorMusicAlbum album = ServerFixture.Open<BranonorMusicAlbum>();
+            Assert.Equal(new[] { "Other Song" }, Rows(album));
+            Leave(album);
+
+            server.Ui(() => text.Text = "two");
+            Click(search, "imgFind_Click");
+            Assert.Equal(new[] { "SG  Song Two" }, Rows(search));
+            Click(Field<ImageLabelButton[]>(search, "ImageLabels")[0]);
+            BranonorMusicAlbum song = ServerFixture.Open<BranonorMusicAlbum>();
+            Assert.Equal(new[] { "Song Two" }, Rows(song));
+            Assert.Equal("1 of 1", Field<ImageLabelButton>(song, "m_imgNoLabel").Text);
+            Leave(song);
+            Click(search, "imgBack_Click");
+            Click(music, "imgBack_Click");
+        }
+
+        [Fact]
+        public void Queue_ShowsWhatPlays_PlaysPausesStopsSkipsAndRemoves()
+        {
+            string[] tracks = Enumerable.Range(1, 7).Select(i => Path("long", "track" + i + ".mp3")).ToArray();
+            Queue(tracks);
+            BranonorQueue queue = Open(() => new BranonorQueue());
+            Eventually(() => Rows(queue).Length == 5);
+            server.Ui(() => { });
+            Assert.Equal(new[] { "Track 1", "Track 2", "Track 3", "Track 4", "Track 5" }, Rows(queue));
+            Assert.Equal("Track 1", Field<string>(queue, "m_strTitle"));
+
+            server.Ui(() => Call(queue, "Song_Click", Field<ImageLabelButton[]>(queue, "ImageLabels")[2], EventArgs.Empty));
+            Eventually(() => Playing() == "Track 3 3 2");
+            Assert.Equal("Track 3 3 2", Playing());
+            Click(queue, "imgPause_Click");
+            Eventually(() => Playing() == "Track 3 2 2");
+            Assert.Equal("Track 3 2 2", Playing());
+            Click(queue, "imgPlay_Click");
+            Eventually(() => Playing() == "Track 3 3 2");
+            Assert.Equal("Track 3 3 2", Playing());
+            Click(queue, "imgStop_Click");
+            Eventually(() => Playing() == "Track 3 1 2");
+            Assert.Equal("Track 3 1 2", Playing());
+
+            Click(queue, "imgNext_Click");
+            Eventually(() => Playing() == "Track 4 3 3");
+            Assert.Equal("Track 4 3 3", Playing());
+
+            Click(queue, "imgScrollDown_Click");
+            Assert.Equal(new[] { "Track 6", "Track 7" }, Rows(queue));
+            Click(queue, "imgScrollFirst_Click");
+            Assert.Equal("Track 1", Rows(queue)[0]);
+
+            Click(queue, "imgDelete_Click");
+            Eventually(() => ServerFixture.Proxy().NoOfSongsInNowPlaying() == 6);
+            Assert.Equal(6, ServerFixture.Proxy().NoOfSongsInNowPlaying());
+            Click(queue, "imgRefresh_Click");
+            Assert.Equal(5, Rows(queue).Length);
+
+            Click(queue, "picAlbumImage_Click");
+            BranonorNowPlaying nowPlaying = ServerFixture.Open<BranonorNowPlaying>();
+            Assert.NotNull(nowPlaying);
+            Thread.Sleep(1000);
+            Click(nowPlaying, "imgBack_Click");
+            Click(queue, "imgBack_Click");
+        }
+
+        [Fact]
+        public void NowPlaying_FollowsThePosition_SeeksAndSkips()
+        {
+            Queue(Path("x", "one.mp3"), Path("x", "two.mp3"), Path("y", "other.mp3"));
+            BranonorQueue queue = Open(() => new BranonorQueue());
+            Eventually(() => Rows(queue).Length == 3);
+            server.Ui(() => { });
+            Click(queue, "picAlbumImage_Click");
+            BranonorNowPlaying nowPlaying = ServerFixture.Open<BranonorNowPlaying>();
+            TrackBar bar = Field<TrackBar>(nowPlaying, "trbNowPlaying");
+            Eventually(() => bar.Maximum == 120 && bar.Value > 2);
+            Assert.Equal(120, bar.Maximum);
+            Assert.Equal("Song One", Field<ImageLabelButton>(nowPlaying, "imgTitle").Text.Trim());
+
+            server.Ui(() => bar.Value = 60);
+            Eventually(() => ServerFixture.Proxy().GetMediaCurrentPosition().StartsWith("01:"));
+            Assert.StartsWith("01:", ServerFixture.Proxy().GetMediaCurrentPosition());
+
+            Click(nowPlaying, "imgNext_Click");
+            Eventually(() => Playing() == "Song Two 3 1");
+            Assert.Equal("Song Two 3 1", Playing());
+            Click(nowPlaying, "imgPrev_Click");
+            Eventually(() => Playing() == "Song One 3 0");
+            Assert.Equal("Song One 3 0", Playing());
+            Click(nowPlaying, "imgPause_Click");
+            Eventually(() => Playing() == "Song One 2 0");
+            Assert.Equal("Song One 2 0", Playing());
+            Click(nowPlaying, "imgStop_Click");
+            Eventually(() => Playing() == "Song One 1 0");
+            Assert.Equal("Song One 1 0", Playing());
+            Click(nowPlaying, "imgBack_Click");
+            Click(queue, "imgBack_Click");
+        }
+
+        [Fact]
+        public void Radio_PagesTheStations_PlaysThePickedOne_AndStops()
+        {
+            BranonorRadio radio = Open(() => new BranonorRadio());
+            Eventually(() => Rows(radio).Length == 6);
+            server.Ui(() => { });
+            Assert.Equal(new[] { "Station One", "Station 2", "Station 3", "Station 4", "Station 5", "Station 6" }, Rows(radio));
+            Click(radio, "imgScrollDown_Click");
+            Assert.Equal(new[] { "Station 7" }, Rows(radio));
+            Click(radio, "imgScrollUp_Click");
+
+            Click(Field<ImageLabelButton[]>(radio, "ImageLabels")[1]);
+            Click(radio, "imgPlay_Click");
+            Eventually(() => Playing() == "Station 2 3 0");
+            Assert.Equal("Station 2 3 0", Playing());
+            Click(radio, "imgStop_Click");
+            Eventually(() => Playing() == "Station 2 1 0");
+            Assert.Equal("Station 2 1 0", Playing());
+            Click(radio, "imgBack_Click");
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BelteVia;
@@ -20,7 +21,8 @@ namespace Tests
         public const int Port = 19877, DiscoveryPort = 19883;
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "branonor-tests-" + Guid.NewGuid().ToString("N"));
         public string Win32Log { get { return Path.Combine(Folder, "win32.log"); } }
-        Form main, client;
+        frmBelteVia main;
+        Form client;
 
         public ServerFixture()
         {
@@ -50,22 +52,29 @@ namespace Tests
             File.WriteAllText(Path.Combine(Path.GetDirectoryName(typeof(ZenviNex.BranonorMainForm).Assembly.Location), "AppSetting.xml"),
                 "<configuration><serverSetting Room='Test Room'><ServerIP>127.0.0.1</ServerIP><Port>" + Port + "</Port></serverSetting></configuration>");
             Register();
-            // The server's form runs the tick on a thread of its own, as in its own process; the
-            // client's forms share one other thread (Mono's WinForms fails when two threads build
-            // forms at once, so the second starts when the first is ready).
-            main = Started(() => new frmBelteVia());
-            client = Started(() => new Form());
-        }
-
-        static Form Started(Func<Form> make)
-        {
-            Form form = null;
+            // Every form lives on one thread (Mono's WinForms and Xlib fail when two threads
+            // draw at once). The server's MediaCenterStatustimerTick runs on a thread of its own
+            // instead of its form's timer, as in a process of its own: the client's forms wait
+            // for the server's answers on their thread.
             ManualResetEvent ready = new ManualResetEvent(false);
-            Thread ui = new Thread(() => { form = make(); form.Handle.ToString(); ready.Set(); Application.Run(); }) { IsBackground = true };
+            Thread ui = new Thread(() => { client = new Form(); client.Handle.ToString(); ready.Set(); Application.Run(); }) { IsBackground = true };
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
             ready.WaitOne();
-            return form;
+            Ui(() =>
+            {
+                main = new frmBelteVia();
+                ServerTests.Field<System.Windows.Forms.Timer>(main, "MediaCenterStatustimer").Enabled = false;
+            });
+            MethodInfo tick = typeof(frmBelteVia).GetMethod("MediaCenterStatustimerTick", BindingFlags.Instance | BindingFlags.NonPublic);
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    Thread.Sleep(300);
+                    tick.Invoke(main, new object[] { null, EventArgs.Empty });
+                }
+            }) { IsBackground = true }.Start();
         }
 
         /// <summary>Runs the action on the client's forms' thread.</summary>

@@ -938,8 +938,9 @@ namespace ZenviNex
 			try
 			{
 				this.m_objScrollTitle.Title = this.m_strTitle.Trim();
-				// The first scroll step comes after 2 s, then every 500 ms. Callers dispose the
-				// previous scroll timer before calling this.
+				// The first scroll step comes after 2 s, then every 500 ms. The previous scroll
+				// timer is disposed first, so none is left to run on after the form closes.
+				if (m_objTitleScrollThread != null) m_objTitleScrollThread.Dispose();
 				m_objTitleScrollThread = new System.Threading.Timer(this.m_objTitleThreadCallBack,null,2000,500);
 			}
 			catch
