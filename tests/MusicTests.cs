@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using BelteVia.Class;
 using Xunit;
 using ZenviNex;
 using static Tests.ServerTests;
@@ -112,15 +111,13 @@ namespace Tests
             return music;
         }
 
-        /// <summary>Makes the now-playing list these songs, through the server's tick.</summary>
-        void Queue(params string[] paths)
+        /// <summary>Makes the now-playing list an album's songs, as the song list's Play does.</summary>
+        void Queue(string album, string first)
         {
             var proxy = ServerFixture.Proxy();
-            proxy.AddAndPlayASong("first&" + paths[0]);
-            Eventually(() => proxy.NoOfSongsInNowPlaying() == 1);
-            // What AddAListOfSongs(songs) leaves for the tick; Mono's remoting refuses that call.
-            new BelteVia.BranonorService().AddAListOfSongs(paths.Skip(1).ToArray());
-            Eventually(() => proxy.NoOfSongsInNowPlaying() == paths.Length);
+            proxy.AddAndPlayASong(first);
+            proxy.AddAListOfSongsandPlay("ALBUM", album);
+            Eventually(() => proxy.NoOfSongsInNowPlaying() == proxy.NoOfSongsInAnAlbum(album));
         }
 
         [Fact]
@@ -155,6 +152,10 @@ namespace Tests
             Assert.Equal("8 of 8", Field<ImageLabelButton>(longAlbum, "m_imgNoLabel").Text);
             Click(longAlbum, "imgScrollUp_Click");
             Assert.Equal(7, Rows(longAlbum).Length);
+            // Play with no song picked plays the first and queues the rest of the list.
+            Click(longAlbum, "cmdPlay_Click");
+            Eventually(() => ServerFixture.Proxy().NoOfSongsInNowPlaying() == 8);
+            Assert.Equal("Track 1 3 0", Playing());
             Leave(longAlbum);
             Click(music, "imgBack_Click");
         }
@@ -199,8 +200,7 @@ namespace Tests
         [Fact]
         public void Queue_ShowsWhatPlays_PlaysPausesStopsSkipsAndRemoves()
         {
-            string[] tracks = Enumerable.Range(1, 7).Select(i => Path("long", "track" + i + ".mp3")).ToArray();
-            Queue(tracks);
+            Queue("Long Album", "Track 1&" + Path("long", "track1.mp3"));
             BranonorQueue queue = Open(() => new BranonorQueue());
             Eventually(() => Rows(queue).Length == 5);
             server.Ui(() => { });
@@ -225,13 +225,13 @@ namespace Tests
             Assert.Equal("Track 4 3 3", Playing());
 
             Click(queue, "imgScrollDown_Click");
-            Assert.Equal(new[] { "Track 6", "Track 7" }, Rows(queue));
+            Assert.Equal(new[] { "Track 6", "Track 7", "Track 8" }, Rows(queue));
             Click(queue, "imgScrollFirst_Click");
             Assert.Equal("Track 1", Rows(queue)[0]);
 
             Click(queue, "imgDelete_Click");
-            Eventually(() => ServerFixture.Proxy().NoOfSongsInNowPlaying() == 6);
-            Assert.Equal(6, ServerFixture.Proxy().NoOfSongsInNowPlaying());
+            Eventually(() => ServerFixture.Proxy().NoOfSongsInNowPlaying() == 7);
+            Assert.Equal(7, ServerFixture.Proxy().NoOfSongsInNowPlaying());
             Click(queue, "imgRefresh_Click");
             Assert.Equal(5, Rows(queue).Length);
 
@@ -246,9 +246,9 @@ namespace Tests
         [Fact]
         public void NowPlaying_FollowsThePosition_SeeksAndSkips()
         {
-            Queue(Path("x", "one.mp3"), Path("x", "two.mp3"), Path("y", "other.mp3"));
+            Queue("Album X", "Song One&" + Path("x", "one.mp3"));
             BranonorQueue queue = Open(() => new BranonorQueue());
-            Eventually(() => Rows(queue).Length == 3);
+            Eventually(() => Rows(queue).Length == 2);
             server.Ui(() => { });
             Click(queue, "picAlbumImage_Click");
             BranonorNowPlaying nowPlaying = ServerFixture.Open<BranonorNowPlaying>();
