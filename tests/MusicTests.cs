@@ -43,6 +43,13 @@ namespace Tests
             return song.Length < 8 ? "" : song[0] + " " + song[5] + " " + song[6];
         }
 
+        /// <summary>Waits for the server to play as expected, then asserts it.</summary>
+        static void AssertPlaying(string expected)
+        {
+            Eventually(() => Playing() == expected);
+            Assert.Equal(expected, Playing());
+        }
+
         T Open<T>(Func<T> make) where T : Form
         {
             T screen = null;
@@ -135,8 +142,7 @@ namespace Tests
             Click(Field<ImageLabelButton[]>(album, "ImageLabels")[1]);
             Assert.True(Field<ImageLabelButton[]>(album, "ImageLabels")[1].Pressed);
             Click(album, "cmdPlay_Click");
-            Eventually(() => Playing() == "Song Two 3 0");
-            Assert.Equal("Song Two 3 0", Playing());
+            AssertPlaying("Song Two 3 0");
 
             Click(album, "cmdView_Click");
             Assert.NotNull(ServerFixture.Open<BranonorQueue>());
@@ -208,21 +214,16 @@ namespace Tests
             Assert.Equal("Track 1", Field<string>(queue, "m_strTitle"));
 
             server.Ui(() => Call(queue, "Song_Click", Field<ImageLabelButton[]>(queue, "ImageLabels")[2], EventArgs.Empty));
-            Eventually(() => Playing() == "Track 3 3 2");
-            Assert.Equal("Track 3 3 2", Playing());
+            AssertPlaying("Track 3 3 2");
             Click(queue, "imgPause_Click");
-            Eventually(() => Playing() == "Track 3 2 2");
-            Assert.Equal("Track 3 2 2", Playing());
+            AssertPlaying("Track 3 2 2");
             Click(queue, "imgPlay_Click");
-            Eventually(() => Playing() == "Track 3 3 2");
-            Assert.Equal("Track 3 3 2", Playing());
+            AssertPlaying("Track 3 3 2");
             Click(queue, "imgStop_Click");
-            Eventually(() => Playing() == "Track 3 1 2");
-            Assert.Equal("Track 3 1 2", Playing());
+            AssertPlaying("Track 3 1 2");
 
             Click(queue, "imgNext_Click");
-            Eventually(() => Playing() == "Track 4 3 3");
-            Assert.Equal("Track 4 3 3", Playing());
+            AssertPlaying("Track 4 3 3");
 
             Click(queue, "imgScrollDown_Click");
             Assert.Equal(new[] { "Track 6", "Track 7", "Track 8" }, Rows(queue));
@@ -262,17 +263,13 @@ namespace Tests
             Assert.StartsWith("01:", ServerFixture.Proxy().GetMediaCurrentPosition());
 
             Click(nowPlaying, "imgNext_Click");
-            Eventually(() => Playing() == "Song Two 3 1");
-            Assert.Equal("Song Two 3 1", Playing());
+            AssertPlaying("Song Two 3 1");
             Click(nowPlaying, "imgPrev_Click");
-            Eventually(() => Playing() == "Song One 3 0");
-            Assert.Equal("Song One 3 0", Playing());
+            AssertPlaying("Song One 3 0");
             Click(nowPlaying, "imgPause_Click");
-            Eventually(() => Playing() == "Song One 2 0");
-            Assert.Equal("Song One 2 0", Playing());
+            AssertPlaying("Song One 2 0");
             Click(nowPlaying, "imgStop_Click");
-            Eventually(() => Playing() == "Song One 1 0");
-            Assert.Equal("Song One 1 0", Playing());
+            AssertPlaying("Song One 1 0");
             Click(nowPlaying, "imgBack_Click");
             Click(queue, "imgBack_Click");
         }
@@ -290,11 +287,9 @@ namespace Tests
 
             Click(Field<ImageLabelButton[]>(radio, "ImageLabels")[1]);
             Click(radio, "imgPlay_Click");
-            Eventually(() => Playing() == "Station 2 3 0");
-            Assert.Equal("Station 2 3 0", Playing());
+            AssertPlaying("Station 2 3 0");
             Click(radio, "imgStop_Click");
-            Eventually(() => Playing() == "Station 2 1 0");
-            Assert.Equal("Station 2 1 0", Playing());
+            AssertPlaying("Station 2 1 0");
             Click(radio, "imgBack_Click");
         }
     }
