@@ -188,7 +188,7 @@ namespace Microsoft.MediaPlayer.Interop
         }
 
         /// <summary>The library's items, read again when the file or its time changes.</summary>
-        public static List<Media> Library(out List<string[]> pPlaylists)
+        public static List<Media> Library()
         {
             lock (Sync)
             {
@@ -202,8 +202,17 @@ namespace Microsoft.MediaPlayer.Interop
                         .Where(l => l.Trim().Length > 0 && !l.StartsWith("#")).Select(l => l.Split('|')).ToList();
                     media = lines.Where(f => f.Length >= 7).Select(f => new Media(f)).ToList();
                 }
-                pPlaylists = lines.Where(f => f.Length == 3 && f[0] == "playlist").ToList();
                 return media;
+            }
+        }
+
+        /// <summary>The library's playlist lines: playlist, name, paths.</summary>
+        public static List<string[]> Playlists()
+        {
+            lock (Sync)
+            {
+                Library();
+                return lines.Where(f => f.Length == 3 && f[0] == "playlist").ToList();
             }
         }
     }
@@ -214,15 +223,13 @@ namespace Microsoft.MediaPlayer.Interop
 
         public IWMPStringCollection getAttributeStringCollection(string bstrAttribute, string bstrMediaType)
         {
-            List<string[]> playlists;
-            return new Playlist("", Player.Library(out playlists).Where(m => Same(m.getItemInfo("MediaType"), bstrMediaType))
+            return new Playlist("", Player.Library().Where(m => Same(m.getItemInfo("MediaType"), bstrMediaType))
                 .Select(m => m.getItemInfo(bstrAttribute)).Distinct(StringComparer.OrdinalIgnoreCase).OrderBy(s => s, StringComparer.OrdinalIgnoreCase));
         }
 
         public IWMPPlaylist getByAttribute(string bstrAttribute, string bstrValue)
         {
-            List<string[]> playlists;
-            return new Playlist(bstrValue, Player.Library(out playlists).Where(m => Same(m.getItemInfo(bstrAttribute), bstrValue)));
+            return new Playlist(bstrValue, Player.Library().Where(m => Same(m.getItemInfo(bstrAttribute), bstrValue)));
         }
 
         public IWMPPlaylist getByAuthor(string bstrAuthor) { return getByAttribute("Author", bstrAuthor); }
@@ -234,9 +241,8 @@ namespace Microsoft.MediaPlayer.Interop
     {
         public IWMPPlaylistArray getAll()
         {
-            List<string[]> playlists;
-            List<Media> library = Player.Library(out playlists);
-            return new Playlist("", playlists.Select(p => new Playlist(p[1],
+            List<Media> library = Player.Library();
+            return new Playlist("", Player.Playlists().Select(p => new Playlist(p[1],
                 p[2].Split(';').Select(path => library.FirstOrDefault(m => m.sourceURL == path)).Where(m => m != null))));
         }
     }
@@ -302,8 +308,7 @@ namespace Microsoft.MediaPlayer.Interop
         /// <summary>The library's item at this address, or a new item named after the file.</summary>
         public IWMPMedia newMedia(string bstrURL)
         {
-            List<string[]> playlists;
-            return Player.Library(out playlists).FirstOrDefault(m => m.sourceURL == bstrURL)
+            return Player.Library().FirstOrDefault(m => m.sourceURL == bstrURL)
                 ?? (IWMPMedia)new Media(new[] { "audio", Path.GetFileNameWithoutExtension(bstrURL), "", "", "", "0", bstrURL });
         }
     }
