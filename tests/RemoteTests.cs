@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BelteVia.Class;
@@ -28,6 +29,24 @@ namespace Tests
         string[] Answer(Form screen, string button, DialogResult answer, Func<string[], bool> until)
         {
             return server.Logged(() => Assert.NotNull(server.MessageShownBy(() => Call(screen, button, null, EventArgs.Empty), answer)), until);
+        }
+
+        /// <summary>
+        /// Presses a device key as the message loop hands it on: to the control with the focus,
+        /// which may take it for moving the focus before its own KeyDown.
+        /// </summary>
+        static void PressKey(Form screen, Keys key)
+        {
+            Control focused = screen;
+            while (focused is ContainerControl container && container.ActiveControl != null)
+            {
+                focused = container.ActiveControl;
+            }
+            Message message = Message.Create(focused.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+            if (!focused.PreProcessMessage(ref message))
+            {
+                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(focused, new object[] { message });
+            }
         }
 
         ZenviNexForm OpenRemote()
@@ -71,7 +90,7 @@ namespace Tests
             Keys[] keys = { Keys.Up, Keys.Down, Keys.Left, Keys.Right, Keys.Enter };
             string pressed = ServerFixture.Pressed(server.Logged(() => server.Ui(() =>
             {
-                foreach (Keys key in keys) Call(remote, "OnKeyDown", new KeyEventArgs(key));
+                foreach (Keys key in keys) PressKey(remote, key);
             })));
             Assert.Equal("38 40 37 39 13", pressed);
 
@@ -90,7 +109,10 @@ namespace Tests
         public void MainScreen_RestoreAndTheSpeakerStrip()
         {
             BranonorMainForm main = null;
-            server.Ui(() => { main = new BranonorMainForm(); main.Show(); Call(main, "tmrConnectionCheck_Tick", null, EventArgs.Empty); });
+            clsMessage.msg_boolConnectionStatus = false;
+            server.Ui(() => { main = new BranonorMainForm(); main.Show(); });
+            // The screen checks its connection as soon as it runs.
+            for (int wait = 0; wait < 50 && !clsMessage.msg_boolConnectionStatus; wait++) Thread.Sleep(100);
             Assert.True(clsMessage.msg_boolConnectionStatus);
             Assert.Equal("18 13", Press(main, "imgRestore_Click", 2));
             Assert.Equal("121", Press(main, "imgVolUp_Click", 1));

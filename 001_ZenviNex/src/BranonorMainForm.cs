@@ -65,7 +65,7 @@ namespace ZenviNex
         /// </summary>
         private int intImageIndexCtr = 3;
         /// <summary>
-        /// In milliseconds; applied in the constructor and again after every check.
+        /// In milliseconds; applied after every check.
         /// </summary>
         private int intConnectionCheckInterval = 60000; //60 seconds
         #endregion
@@ -80,9 +80,9 @@ namespace ZenviNex
             
             try
             {
-                // Overrides the designer's 30000 ms. The connection status is not refreshed until
-                // the first tick, 60 seconds on.
-                tmrConnectionCheck.Interval = this.intConnectionCheckInterval;
+                // Overrides the designer's 30000 ms: the first check runs as soon as the screen
+                // does, and each tick then sets the 60-second interval.
+                tmrConnectionCheck.Interval = 1;
 
                 this.InitializeImageButtons();
 

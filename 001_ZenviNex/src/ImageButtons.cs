@@ -7,7 +7,8 @@ namespace ZenviNex
 	/// <summary>
 	/// A button drawn from two pictures: ImageButtonDown while it is held or Pressed (the screens
 	/// set Pressed from code as the keypad highlight), ImageButtonUp otherwise. A ToggleButton
-	/// keeps Pressed between taps, flipping it before Click.
+	/// keeps Pressed between taps, flipping it before Click. It can't be selected, so the focus
+	/// stays with its screen and the device's keys reach the screen's OnKeyDown.
 	/// </summary>
 	public class ImageButton : Control
 	{
@@ -22,6 +23,7 @@ namespace ZenviNex
 		public ImageButton()
 		{
 			SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
+			SetStyle(ControlStyles.Selectable, false);
 		}
 
 		public ButtonType Type { get { return m_Type; } set { m_Type = value; } }
