@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -152,6 +153,8 @@ namespace Tests
             Click(music, "imgAlbums_Click");
             Click(Field<ImageLabelButton[]>(music, "ImageLabels")[2]);
             BranonorMusicAlbum longAlbum = ServerFixture.Open<BranonorMusicAlbum>();
+            // The garbage collector finalizes the list closed before while this one is open.
+            typeof(BranonorMusicAlbum).GetMethod("Dispose", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(bool) }, null).Invoke(album, new object[] { false });
             Assert.Equal("7 of 8", Field<ImageLabelButton>(longAlbum, "m_imgNoLabel").Text);
             Click(longAlbum, "imgScrollDown_Click");
             Assert.Equal(new[] { "Track 8" }, Rows(longAlbum));
@@ -172,6 +175,8 @@ namespace Tests
             BranonorMusic music = OpenMusic();
             BranonorMusicSearch search = null;
             server.Ui(() => { search = new BranonorMusicSearch(); search.Show(); });
+            // Its own background covers the whole screen, hiding the music screen under it.
+            Assert.Equal(new System.Drawing.Size(240, 320), Field<System.Drawing.Image>(search, "m_Imagebackground").Size);
             TextBox text = Field<TextBox>(search, "txtSearch");
             server.Ui(() => text.Text = "zzz");
             Click(search, "imgFind_Click");
@@ -198,6 +203,7 @@ namespace Tests
             BranonorMusicAlbum song = ServerFixture.Open<BranonorMusicAlbum>();
             Assert.Equal(new[] { "Song Two" }, Rows(song));
             Assert.Equal("1 of 1", Field<ImageLabelButton>(song, "m_imgNoLabel").Text);
+            Assert.False(song.Controls.OfType<ImageButton>().Single(b => b.Location == new System.Drawing.Point(4, 185)).Enabled);
             Leave(song);
             Click(search, "imgBack_Click");
             Click(music, "imgBack_Click");
@@ -257,8 +263,14 @@ namespace Tests
             Eventually(() => bar.Maximum == 120 && bar.Value > 2);
             Assert.Equal(120, bar.Maximum);
             Assert.Equal("Song One", Field<ImageLabelButton>(nowPlaying, "imgTitle").Text.Trim());
+            // The bar keeps following, untouched, and keeps clear of the buttons below it.
+            int position = bar.Value;
+            Eventually(() => bar.Value >= position + 2);
+            Assert.InRange(bar.Value, position + 2, 120);
+            Assert.False(bar.Bounds.IntersectsWith(Field<ImageButton>(nowPlaying, "imgPause").Bounds));
 
-            server.Ui(() => bar.Value = 60);
+            // A touch on the bar starts the drag.
+            server.Ui(() => { bar.Focus(); bar.Value = 60; });
             Eventually(() => ServerFixture.Proxy().GetMediaCurrentPosition().StartsWith("01:"));
             Assert.StartsWith("01:", ServerFixture.Proxy().GetMediaCurrentPosition());
 

@@ -184,9 +184,13 @@ namespace ZenviNex
 				try
 				{
 					// After clearing, the shared play list is given back the item count held in
-					// m_ParentItems instead of this screen's song count.
-					objPlayList.clearMusicInfo();
-					objPlayList.m_iNoOfParentItems = m_ParentItems;
+					// m_ParentItems instead of this screen's song count. Not when the garbage
+					// collector finalizes a list closed earlier: the play list is the open one's.
+					if (disposing)
+					{
+						objPlayList.clearMusicInfo();
+						objPlayList.m_iNoOfParentItems = m_ParentItems;
+					}
 				}
 				catch{}
 				try
@@ -256,22 +260,22 @@ namespace ZenviNex
 			this.Controls.Add(imgSpeaker);
 			imgSpeaker.Click += new EventHandler(this.imgSpeaker_Click);
 
-			ImageButton btnCmdPlay = LoadImageButton(this.m_img_Play, "Play_0.jpg","Play_1.jpg", 4, 125, 64, 22);
+			ImageButton btnCmdPlay = this.m_img_Play = LoadImageButton(this.m_img_Play, "Play_0.jpg","Play_1.jpg", 4, 125, 64, 22);
 			btnCmdPlay.Click += new EventHandler(this.cmdPlay_Click);
-			ImageButton btnCmdQueue = LoadImageButton(this.m_img_Queue, "Queue_0.jpg","Queue_1.jpg", 4, 155, 64, 22);
+			ImageButton btnCmdQueue = this.m_img_Queue = LoadImageButton(this.m_img_Queue, "Queue_0.jpg","Queue_1.jpg", 4, 155, 64, 22);
 			btnCmdQueue.Click += new EventHandler(this.cmdQueue_Click);
-			ImageButton btnCmdAddAll = LoadImageButton(this.m_img_AddAll, "Addall_0.jpg","Addall_1.jpg", 4, 185, 64, 22);
+			ImageButton btnCmdAddAll = this.m_img_AddAll = LoadImageButton(this.m_img_AddAll, "Addall_0.jpg","Addall_1.jpg", 4, 185, 64, 22);
 			btnCmdAddAll.Click += new EventHandler(this.cmdAddAll_Click);
-			ImageButton btnCmdView = LoadImageButton(this.m_imgView, "View_0.jpg","View_1.jpg", 4, 215, 64, 22);
+			ImageButton btnCmdView = this.m_imgView = LoadImageButton(this.m_imgView, "View_0.jpg","View_1.jpg", 4, 215, 64, 22);
 			btnCmdView.Click += new EventHandler(this.cmdView_Click);
 
-			ImageButton btnPower = LoadImageButton(this.m_imgPower, "Power_0.jpg","Power_1.jpg", 8, 8, 30, 28);
+			ImageButton btnPower = this.m_imgPower = LoadImageButton(this.m_imgPower, "Power_0.jpg","Power_1.jpg", 8, 8, 30, 28);
 			btnPower.Click += new EventHandler(this.imgPower_Click);
-			ImageButton btnScrOllup = LoadImageButton(this.m_imgScrollup, "Top_0.jpg","Top_1.jpg", 92, 284, 28, 28);
+			ImageButton btnScrOllup = this.m_imgScrollup = LoadImageButton(this.m_imgScrollup, "Top_0.jpg","Top_1.jpg", 92, 284, 28, 28);
 			btnScrOllup.Click += new EventHandler(this.imgScrollUp_Click);
-			ImageButton btnScrOlldown = LoadImageButton(this.m_imgScrolldown, "Down_0.jpg","Down_1.jpg", 131, 284, 28, 28);
+			ImageButton btnScrOlldown = this.m_imgScrolldown = LoadImageButton(this.m_imgScrolldown, "Down_0.jpg","Down_1.jpg", 131, 284, 28, 28);
 			btnScrOlldown.Click += new EventHandler(this.imgScrollDown_Click);
-			ImageButton btnBack = LoadImageButton(this.m_imgBack, "Back_0.jpg","Back_1.jpg", 172, 286, 57, 28);
+			ImageButton btnBack = this.m_imgBack = LoadImageButton(this.m_imgBack, "Back_0.jpg","Back_1.jpg", 172, 286, 57, 28);
 			btnBack.Click += new EventHandler(this.imgBack_Click);
 
 			this.m_imgResultLabel = LoadImageLabelButton(this.m_imgResultLabel, "Result_Label.jpg","Result_Label.jpg", 82, 263, 150, 17);

@@ -243,6 +243,8 @@ namespace ZenviNex
 			this.panelVolume.Visible = false;
 			this.pbVolumeStrips.Size = new System.Drawing.Size(240, 24);
 			this.tmrVolumeStrip.Interval = 2000;
+			this.trbNowPlaying.AutoSize = false;
+			this.trbNowPlaying.TabStop = false;
 			this.trbNowPlaying.Location = new System.Drawing.Point(66, 256);
 			this.trbNowPlaying.Size = new System.Drawing.Size(154, 20);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
