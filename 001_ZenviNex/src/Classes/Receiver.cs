@@ -23,33 +23,41 @@ namespace ZenviNex.Classes
 		private ArrayList m_arrServers = new ArrayList();
 
 		/// <summary>
-		/// Sends the message to the group, then listens there for the answers. The socket opens
-		/// after the message has gone, so on one machine the message reaches the server's socket.
+		/// Sends the message to the group, then listens there for the answers. Both sockets are
+		/// made ready first and this one is bound only after the message has gone, so on one machine
+		/// the message reaches the server's socket and the answer, which follows within a
+		/// millisecond, this one.
 		/// </summary>
 		public void Sendme(string message)
 		{
 			byte[] data = Encoding.ASCII.GetBytes(message);
-			using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
-			{
-				socket.SendTo(data, new IPEndPoint(IPAddress.Parse(mcastGroup), int.Parse(port)));
-			}
+			IPEndPoint group = new IPEndPoint(IPAddress.Parse(mcastGroup), int.Parse(port));
 			lock (this)
 			{
-				if (m_objSocket == null)
+				Socket listener = m_objSocket;
+				if (listener == null)
 				{
-					Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-					socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
-					socket.Bind(new IPEndPoint(IPAddress.Any, int.Parse(port)));
+					listener = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+					listener.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
 					try
 					{
-						socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, new MulticastOption(IPAddress.Parse(mcastGroup), IPAddress.Any));
+						listener.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, new MulticastOption(group.Address, IPAddress.Any));
 					}
 					catch
 					{
 						// An address that is no group has no membership.
 					}
-					socket.ReceiveTimeout = 500;
-					m_objSocket = socket;
+					listener.ReceiveTimeout = 500;
+				}
+				using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+				{
+					socket.Connect(group);
+					socket.Send(data);
+					if (m_objSocket == null)
+					{
+						listener.Bind(new IPEndPoint(IPAddress.Any, group.Port));
+						m_objSocket = listener;
+					}
 				}
 			}
 		}
