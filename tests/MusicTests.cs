@@ -19,14 +19,6 @@ namespace Tests
 
         string Path(string folder, string file) { return System.IO.Path.Combine(server.Folder, folder, file); }
 
-        static void Eventually(Func<bool> done)
-        {
-            for (int wait = 0; wait < 100 && !done(); wait++)
-            {
-                Thread.Sleep(100);
-            }
-        }
-
         static string[] Rows(Form screen)
         {
             return Field<ImageLabelButton[]>(screen, "ImageLabels").Where(l => l.Visible).Select(l => l.Text).ToArray();

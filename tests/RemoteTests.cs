@@ -112,7 +112,7 @@ namespace Tests
             clsMessage.msg_boolConnectionStatus = false;
             server.Ui(() => { main = new BranonorMainForm(); main.Show(); });
             // The screen checks its connection as soon as it runs.
-            for (int wait = 0; wait < 50 && !clsMessage.msg_boolConnectionStatus; wait++) Thread.Sleep(100);
+            Eventually(() => clsMessage.msg_boolConnectionStatus);
             Assert.True(clsMessage.msg_boolConnectionStatus);
             Assert.Equal("18 13", Press(main, "imgRestore_Click", 2));
             Assert.Equal("121", Press(main, "imgVolUp_Click", 1));

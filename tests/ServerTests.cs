@@ -24,6 +24,15 @@ namespace Tests
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
         }
 
+        /// <summary>Waits up to 10 seconds for done.</summary>
+        internal static void Eventually(Func<bool> done)
+        {
+            for (int wait = 0; wait < 100 && !done(); wait++)
+            {
+                Thread.Sleep(100);
+            }
+        }
+
         internal static T Field<T>(object target, string name)
         {
             for (Type type = target.GetType(); ; type = type.BaseType)
