@@ -279,6 +279,30 @@ namespace Tests
         }
 
         [Fact]
+        public void NowPlaying_ShowsTheNextSong_WhenOneEnds_AndTheServerStopsAfterTheLast()
+        {
+            Queue("Album X", "Song One&" + Path("x", "one.mp3"));
+            BranonorQueue queue = Open(() => new BranonorQueue());
+            Eventually(() => Rows(queue).Length == 2);
+            server.Ui(() => { });
+            Click(queue, "picAlbumImage_Click");
+            BranonorNowPlaying nowPlaying = ServerFixture.Open<BranonorNowPlaying>();
+            TrackBar bar = Field<TrackBar>(nowPlaying, "trbNowPlaying");
+            Eventually(() => bar.Maximum == 120 && bar.Value > 2);
+            // Song One (120 s) is moved to its last seconds; the screen is left alone.
+            ServerFixture.Proxy().PutMediaCurrentPosition(116);
+            Eventually(() => Field<ImageLabelButton>(nowPlaying, "imgNoLabel").Text == "2 of 2");
+            Assert.Equal("Song Two", Field<ImageLabelButton>(nowPlaying, "imgTitle").Text.Trim());
+            Assert.Equal("2 of 2", Field<ImageLabelButton>(nowPlaying, "imgNoLabel").Text);
+            AssertPlaying("Song Two 3 1");
+
+            ServerFixture.Proxy().PutMediaCurrentPosition(89);
+            AssertPlaying("Song Two 1 1");
+            Click(nowPlaying, "imgBack_Click");
+            Click(queue, "imgBack_Click");
+        }
+
+        [Fact]
         public void Radio_PagesTheStations_PlaysThePickedOne_AndStops()
         {
             BranonorRadio radio = Open(() => new BranonorRadio());

@@ -5,7 +5,9 @@
 //   playlist|name|path;path;...
 // No file, no media. Every instance in a process shares one player, as Media Center has one: one
 // now-playing list, one current item, one position and one shuffle setting; the play, pause and
-// stop keys that reach Media Center (stubs/win32) play, pause and stop it.
+// stop keys that reach Media Center (stubs/win32) play, pause and stop it. An item with a duration
+// that plays to its end gives way to the next of the now-playing list, in list order; after the
+// last the player stops. An item without one (a radio station) plays on.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -144,7 +146,7 @@ namespace Microsoft.MediaPlayer.Interop
         {
             lock (Sync)
             {
-                TakeKeys();
+                Elapsed();
                 if (action == 1 && Current == null && NowPlaying.count > 0)
                 {
                     Current = NowPlaying[0];
@@ -167,6 +169,7 @@ namespace Microsoft.MediaPlayer.Interop
             }
         }
 
+        /// <summary>Seconds into the current item, which gives way to the next once it has ended.</summary>
         public static double Elapsed()
         {
             lock (Sync)
@@ -177,7 +180,23 @@ namespace Microsoft.MediaPlayer.Interop
                     return Position;
                 }
                 double position = Position + (DateTime.Now - Since).TotalSeconds;
-                return Current.duration > 0 ? Math.Min(position, Current.duration) : position;
+                while (Current.duration > 0 && position >= Current.duration)
+                {
+                    // The item has ended: the next of the now-playing list plays from the time
+                    // past the end; after the last, or for an item not in the list, it stops.
+                    position -= Current.duration;
+                    int next = Enumerable.Range(0, NowPlaying.count).Where(i => NowPlaying[i] == Current).DefaultIfEmpty(NowPlaying.count).First() + 1;
+                    if (next >= NowPlaying.count)
+                    {
+                        Position = 0;
+                        State = WMPPlayState.wmppsStopped;
+                        return 0;
+                    }
+                    Current = NowPlaying[next];
+                    Position = position;
+                    Since = DateTime.Now;
+                }
+                return position;
             }
         }
 
@@ -265,7 +284,7 @@ namespace Microsoft.MediaPlayer.Interop
             }
         }
 
-        /// <summary>Seconds into the current item; it runs on while playing, up to the item's end.</summary>
+        /// <summary>Seconds into the current item; it runs on while playing.</summary>
         public double currentPosition
         {
             get { return Player.Elapsed(); }
@@ -300,10 +319,10 @@ namespace Microsoft.MediaPlayer.Interop
         public MediaCollection mediaCollection { get { return new MediaCollection(); } }
         public PlaylistCollection playlistCollection { get { return new PlaylistCollection(); } }
         public IWMPPlaylist currentPlaylist { get { return Player.NowPlaying; } }
-        public IWMPMedia currentMedia { get { Player.TakeKeys(); return Player.Current; } }
+        public IWMPMedia currentMedia { get { Player.Elapsed(); return Player.Current; } }
         public Controls controls { get { return new Controls(); } }
         public Settings settings { get { return new Settings(); } }
-        public WMPPlayState playState { get { Player.TakeKeys(); return Player.State; } }
+        public WMPPlayState playState { get { Player.Elapsed(); return Player.State; } }
 
         /// <summary>The library's item at this address, or a new item named after the file.</summary>
         public IWMPMedia newMedia(string bstrURL)
