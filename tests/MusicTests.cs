@@ -242,17 +242,30 @@ namespace Tests
             Click(queue, "imgBack_Click");
         }
 
-        [Fact]
-        public void NowPlaying_FollowsThePosition_SeeksAndSkips()
+        /// <summary>
+        /// Plays Album X from Song One and opens Now Playing from the queue's album picture, once
+        /// its bar follows Song One.
+        /// </summary>
+        BranonorNowPlaying OpenNowPlaying(out BranonorQueue queue)
         {
             Queue("Album X", "Song One&" + Path("x", "one.mp3"));
-            BranonorQueue queue = Open(() => new BranonorQueue());
-            Eventually(() => Rows(queue).Length == 2);
+            BranonorQueue opened = Open(() => new BranonorQueue());
+            Eventually(() => Rows(opened).Length == 2);
             server.Ui(() => { });
-            Click(queue, "picAlbumImage_Click");
+            Click(opened, "picAlbumImage_Click");
             BranonorNowPlaying nowPlaying = ServerFixture.Open<BranonorNowPlaying>();
             TrackBar bar = Field<TrackBar>(nowPlaying, "trbNowPlaying");
             Eventually(() => bar.Maximum == 120 && bar.Value > 2);
+            queue = opened;
+            return nowPlaying;
+        }
+
+        [Fact]
+        public void NowPlaying_FollowsThePosition_SeeksAndSkips()
+        {
+            BranonorQueue queue;
+            BranonorNowPlaying nowPlaying = OpenNowPlaying(out queue);
+            TrackBar bar = Field<TrackBar>(nowPlaying, "trbNowPlaying");
             Assert.Equal(120, bar.Maximum);
             Assert.Equal("Song One", Field<ImageLabelButton>(nowPlaying, "imgTitle").Text.Trim());
             // The bar keeps following, untouched, and keeps clear of the buttons below it.
@@ -281,14 +294,9 @@ namespace Tests
         [Fact]
         public void NowPlaying_ShowsTheNextSong_WhenOneEnds_AndTheServerStopsAfterTheLast()
         {
-            Queue("Album X", "Song One&" + Path("x", "one.mp3"));
-            BranonorQueue queue = Open(() => new BranonorQueue());
-            Eventually(() => Rows(queue).Length == 2);
-            server.Ui(() => { });
-            Click(queue, "picAlbumImage_Click");
-            BranonorNowPlaying nowPlaying = ServerFixture.Open<BranonorNowPlaying>();
+            BranonorQueue queue;
+            BranonorNowPlaying nowPlaying = OpenNowPlaying(out queue);
             TrackBar bar = Field<TrackBar>(nowPlaying, "trbNowPlaying");
-            Eventually(() => bar.Maximum == 120 && bar.Value > 2);
             // Song One (120 s) is moved to its last seconds; the screen is left alone.
             ServerFixture.Proxy().PutMediaCurrentPosition(116);
             Eventually(() => Field<ImageLabelButton>(nowPlaying, "imgNoLabel").Text == "2 of 2");
