@@ -63,7 +63,7 @@ namespace Tests
             var proxy = ServerFixture.Proxy();
             proxy.AddAndPlayASong("Other Song&" + Path("y", "other.mp3"));
             proxy.SetShuffle(true);
-            Eventually(() => proxy.GetShuffle());
+            Eventually(() => proxy.GetShuffle() && Playing().StartsWith("Other Song"));
             BranonorMusic music = Open(() => new BranonorMusic());
             Eventually(() => Rows(music).FirstOrDefault() == "Other Song");
             server.Ui(() => { });
@@ -126,6 +126,11 @@ namespace Tests
             BranonorMusic music = OpenMusic();
             Click(music, "imgAlbums_Click");
             Click(Field<ImageLabelButton[]>(music, "ImageLabels")[0]);
+            // Left before its picture is drawn, 0.4 s on, the list draws nothing more.
+            BranonorMusicAlbum left = ServerFixture.Open<BranonorMusicAlbum>();
+            Click(left, "imgBack_Click");
+            Assert.Throws<ObjectDisposedException>(() => Field<System.Threading.Timer>(left, "objLoadAlbumTimerThread").Change(-1, -1));
+            Click(Field<ImageLabelButton[]>(music, "ImageLabels")[0]);
             BranonorMusicAlbum album = ServerFixture.Open<BranonorMusicAlbum>();
             Assert.Equal(new[] { "Song One", "Song Two" }, Rows(album));
             Assert.Equal("2 of 2", Field<ImageLabelButton>(album, "m_imgNoLabel").Text);
@@ -134,6 +139,13 @@ namespace Tests
 
             Click(Field<ImageLabelButton[]>(album, "ImageLabels")[1]);
             Assert.True(Field<ImageLabelButton[]>(album, "ImageLabels")[1].Pressed);
+            // Enter on the picked song does not pick it twice: one touch lets it go, and Play
+            // plays the list from its first song.
+            server.Ui(() => Call(album, "OnKeyDown", new KeyEventArgs(Keys.Enter)));
+            Click(Field<ImageLabelButton[]>(album, "ImageLabels")[1]);
+            Click(album, "cmdPlay_Click");
+            AssertPlaying("Song One 3 0");
+            Click(Field<ImageLabelButton[]>(album, "ImageLabels")[1]);
             Click(album, "cmdPlay_Click");
             AssertPlaying("Song Two 3 0");
 
@@ -169,6 +181,9 @@ namespace Tests
             server.Ui(() => { search = new BranonorMusicSearch(); search.Show(); });
             // Its own background covers the whole screen, hiding the music screen under it.
             Assert.Equal(new System.Drawing.Size(240, 320), Field<System.Drawing.Image>(search, "m_Imagebackground").Size);
+            // The volume strip lies behind the volume and home buttons.
+            Panel strip = Field<Panel>(search, "panelVolume");
+            Assert.Equal(strip.Controls.Count - 1, strip.Controls.GetChildIndex(Field<PictureBox>(search, "pbVolumeStrips")));
             TextBox text = Field<TextBox>(search, "txtSearch");
             server.Ui(() => text.Text = "zzz");
             Click(search, "imgFind_Click");
@@ -179,6 +194,9 @@ namespace Tests
             Assert.Equal(Enumerable.Range(1, 6).Select(i => "SG  Track " + i), Rows(search));
             Click(search, "imgScrollDown_Click");
             Assert.Equal(new[] { "SG  Track 7", "SG  Track 8" }, Rows(search));
+            // A new search starts on its first page.
+            Click(search, "imgFind_Click");
+            Assert.Equal("6 of 8", Field<ImageLabelButton>(search, "m_imgNoLabel").Text);
 
             server.Ui(() => text.Text = "album");
             Click(search, "imgFind_Click");
@@ -227,6 +245,16 @@ namespace Tests
             Assert.Equal(new[] { "Track 6", "Track 7", "Track 8" }, Rows(queue));
             Click(queue, "imgScrollFirst_Click");
             Assert.Equal("Track 1", Rows(queue)[0]);
+            // Previous on the first song goes to the last, on a last page of three; three more
+            // presses go back to the first page.
+            server.Ui(() => Call(queue, "Song_Click", Field<ImageLabelButton[]>(queue, "ImageLabels")[0], EventArgs.Empty));
+            AssertPlaying("Track 1 3 0");
+            for (int press = 0; press < 4; press++)
+            {
+                Click(queue, "imgPrev_Click");
+            }
+            Assert.Equal(new[] { "Track 1", "Track 2", "Track 3", "Track 4", "Track 5" }, Rows(queue));
+            AssertPlaying("Track 5 3 4");
 
             Click(queue, "imgDelete_Click");
             Eventually(() => ServerFixture.Proxy().NoOfSongsInNowPlaying() == 7);
@@ -287,6 +315,16 @@ namespace Tests
             AssertPlaying("Song One 2 0");
             Click(nowPlaying, "imgStop_Click");
             AssertPlaying("Song One 1 0");
+
+            // A drag to the last seconds seeks past the end, into Song Two, which the bar
+            // follows once it is let go, 10 s on.
+            Click(nowPlaying, "imgPlay_Click");
+            AssertPlaying("Song One 3 0");
+            server.Ui(() => { bar.Focus(); bar.Value = 117; });
+            AssertPlaying("Song Two 3 1");
+            Thread.Sleep(10000);
+            Eventually(() => bar.Maximum == 90);
+            Assert.Equal(90, bar.Maximum);
             Click(nowPlaying, "imgBack_Click");
             Click(queue, "imgBack_Click");
         }

@@ -81,6 +81,10 @@ namespace Tests
             }
             server.Ui(() => Call(remote, "HomeButton_Click", null, EventArgs.Empty));
             Assert.True(remote.IsDisposed);
+
+            // Closed at once, the remote is not reached by the building of its pages, 2 s on.
+            server.Ui(() => { remote = new ZenviNexForm(); remote.Show(); Call(remote, "HomeButton_Click", null, EventArgs.Empty); });
+            Assert.Throws<ObjectDisposedException>(() => Field<System.Threading.Timer>(remote, "objTimerThread").Change(-1, -1));
         }
 
         [Fact]
@@ -161,6 +165,8 @@ namespace Tests
             {
                 server.Ui(() => Call(settings, "ActivateButton_Click", null, EventArgs.Empty));
                 Assert.Equal("Activated", Field<ImageLabelButton>(settings, "imgResultLabel").Text.Trim());
+                // The room is added after the rooms saved before.
+                Assert.Equal(2, new System.Xml.XmlDocument { InnerXml = File.ReadAllText(file) }.GetElementsByTagName("serverSetting").Count);
                 clsMessage.msg_strServerIpAddress = "";
                 new clsConnection();
                 Assert.Equal(new[] { "Test Room", "127.0.0.1", ServerFixture.Port.ToString() },

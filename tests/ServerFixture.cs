@@ -52,6 +52,10 @@ namespace Tests
             File.WriteAllText(Path.Combine(Path.GetDirectoryName(typeof(ZenviNex.BranonorMainForm).Assembly.Location), "AppSetting.xml"),
                 "<configuration><serverSetting Room='Test Room'><ServerIP>127.0.0.1</ServerIP><Port>" + Port + "</Port></serverSetting></configuration>");
             Register();
+            // The server's requests and the client's timers share this process's thread pool.
+            // Client threads that wait for the forms' thread, while that thread waits for the
+            // server, must leave the server threads enough to answer, as two processes would.
+            ThreadPool.SetMinThreads(64, 64);
             // Every form lives on one thread (Mono's WinForms and Xlib fail when two threads
             // draw at once). The server's MediaCenterStatustimerTick runs on a thread of its own
             // instead of its form's timer, as in a process of its own: the client's forms wait

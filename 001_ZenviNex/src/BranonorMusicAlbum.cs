@@ -179,6 +179,8 @@ namespace ZenviNex
 				{
 					tmrVolumeStrip.Enabled=false;
 					this.tmrVolumeStrip.Dispose();
+					// A pending album picture must not be drawn on the closed screen.
+					if (objLoadAlbumTimerThread != null) objLoadAlbumTimerThread.Dispose();
 				}
 				catch{}
 				try
@@ -1130,11 +1132,15 @@ namespace ZenviNex
 				ImageLabelButton imgSelectButton = (ImageLabelButton)sender;
 				// Index is the label's slot (0 to 6), so the song index is absolute across pages.
 				// Labels are toggle buttons, and Pressed has already flipped when this runs:
-				// pressed adds the song, released removes it.
+				// pressed adds the song, released removes it. Enter on a label that is already
+				// pressed adds nothing more.
 				SelectedSongIndex = _iStartingSongIndex + imgSelectButton.Index;
 				if(imgSelectButton.Pressed)
 				{
-					objSelectedSongs.Add(SelectedSongIndex);
+					if(!objSelectedSongs.Contains(SelectedSongIndex))
+					{
+						objSelectedSongs.Add(SelectedSongIndex);
+					}
 				}
 				else
 				{

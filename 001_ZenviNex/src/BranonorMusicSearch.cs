@@ -123,11 +123,11 @@ namespace ZenviNex
             InitControls();
 
             #endregion
-            // The volume strip image fills the whole 240x24 panel, and the volume and home buttons
-            // are brought in front of it.
+            // The volume strip image fills the whole 240x24 panel. InitControls has already put
+            // the volume and home buttons there, so the strip goes behind them.
             pbVolumeStrips.Image = m_ImagePictureBox;
             panelVolume.Controls.Add(pbVolumeStrips);
-            pbVolumeStrips.BringToFront();
+            pbVolumeStrips.SendToBack();
             // This is the second subscription of tmrVolumeStrip_Tick; InitializeComponent already
             // attached it. Each tick therefore runs the handler twice.
             tmrVolumeStrip.Tick += new EventHandler(tmrVolumeStrip_Tick);
@@ -1230,6 +1230,7 @@ namespace ZenviNex
                     // result shorter than the last one therefore shows no leftover rows.
                     HideLabels();
                     objPlayList.clearMusicInfo();
+                    _iStartingSongIndex = 0;
                     objPlayList.GetNoOfSongsBySearch( this.txtSearch.Text );
                     DisplayCurrentPageNo();
                     // The item count decides whether there is a match, using m_noOfSongs. The

@@ -1042,9 +1042,9 @@ namespace ZenviNex
 		{
 			try
 			{
-				// Serializes bar updates with tmrNowPlaying_Tick, which takes the same mutex
-				// around its seek. Invoke blocks this pool thread until updateTrackbar has run on
-				// the UI thread.
+				// Serializes bar updates with tmrNowPlaying_Tick, which takes the same mutex,
+				// when it is free, around its seek. Invoke blocks this pool thread until
+				// updateTrackbar has run on the UI thread.
 				objMutexThread.WaitOne();
 				this.Invoke(new EventHandler(updateTrackbar));
 				objMutexThread.ReleaseMutex();
@@ -1122,18 +1122,26 @@ namespace ZenviNex
 			try
 			{
 				objTimerSongPosition.Dispose();
-				objMutexThread.WaitOne();
-				// The server is asked for five seconds past the bar value, e.g. 90 becomes 95, and
-				// the bar is moved to match.
-				dblval = trbNowPlaying.Value + 5;
+				// A position update that holds the mutex waits in Invoke for this thread, so the
+				// seek goes on without the mutex rather than wait for it.
+				bool boolOwned = objMutexThread.WaitOne(0, false);
+				try
+				{
+					// The server is asked for five seconds past the bar value, e.g. 90 becomes
+					// 95, and the bar is moved to match.
+					dblval = trbNowPlaying.Value + 5;
 
 
-				objPlayList.putCurrentPosition(dblval);
-				// Cleared before setting Value so ValueChanged doesn't restart the seek timer.
-				m_isTrackbarValueSet = false;
-				trbNowPlaying.Value = Convert.ToInt32(dblval);
-				
-				objMutexThread.ReleaseMutex();				
+					objPlayList.putCurrentPosition(dblval);
+					// Cleared before setting Value so ValueChanged doesn't restart the seek timer.
+					m_isTrackbarValueSet = false;
+					trbNowPlaying.Value = Convert.ToInt32(dblval);
+				}
+				finally
+				{
+					// Released even when the bar can't take the value, past its Maximum.
+					if (boolOwned) objMutexThread.ReleaseMutex();
+				}
 			}
 			catch
 			{}

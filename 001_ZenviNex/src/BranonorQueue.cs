@@ -219,7 +219,9 @@ namespace ZenviNex
 					{
 						this.BranonorWebService = null;
 						this.m_objGetNowPlayingStatusThread.Dispose();
-						this.m_objTitleScrollThread.Dispose();
+						// No scroll or album-art timer exists until the first status load.
+						if (this.m_objTitleScrollThread != null) this.m_objTitleScrollThread.Dispose();
+						if (this.m_objDrawAlbumArtThread != null) this.m_objDrawAlbumArtThread.Dispose();
 						this.objPlayList.Dispose();
 					}
 					catch
@@ -497,19 +499,19 @@ namespace ZenviNex
 			this.Invoke(new EventHandler(m_objScrollTitle.scrollTitle));
 		}
 		/// <summary>
-		/// Unlike the two callbacks above, this one calls straight through without Invoke, so
-		/// DrawAlbumImage runs on the timer's thread.
+		/// Like the two callbacks above, Invoke runs DrawAlbumImage on the UI thread that owns
+		/// picAlbumImage.
 		/// </summary>
 		private void InvokeDisplayAlbumArt (Object state)
 		{
-			DrawAlbumImage ();			
+			this.Invoke(new EventHandler(this.DrawAlbumImage));
 		}
 
 		/// <summary>
 		/// The image comes back as base64 text. An empty or blank reply, a bad base64 string or bad
 		/// image data all fall back to the default cover.
 		/// </summary>
-		private void DrawAlbumImage()
+		private void DrawAlbumImage(object sender, EventArgs e)
 		{
 			try
 			{
@@ -860,7 +862,6 @@ namespace ZenviNex
 					if(this.m_currentSelectedSongIndex < 0)
 					{
 						this.m_currentSelectedSongIndex = (objPlayList.m_noOfSongs - 1);
-						this.m_iCurrentSongIndex = (this.ImageLabels.Length -1);
 						//set starting index to the last page
 						int iRemainder = (objPlayList.m_noOfSongs % ImageLabels.Length);
 						if(iRemainder == 0)
@@ -871,6 +872,9 @@ namespace ZenviNex
 						{
 							this._iStartingSongIndex =  (objPlayList.m_noOfSongs - iRemainder);
 						}
+						// The last song's row on that page, which may hold fewer rows than the
+						// others.
+						this.m_iCurrentSongIndex = this.m_currentSelectedSongIndex - this._iStartingSongIndex;
 					}
 					else
 					{

@@ -138,9 +138,9 @@ namespace ZenviNex
                     objPlayer = new clsNewPlayList();   
                  
                     BranonorWebService = new ZenviNex.BranonorWebReference.BranonorServiceService("http://" + clsMessage.msg_strServerIpAddress + ":" + clsMessage.msg_strServerPort + "/" + clsMessage.msg_strServerService);
-                    // A timeout of -1 means no timeout. Synchronous calls such as Stop and
-                    // VolumeDown hold the UI thread until the server answers.
-                    BranonorWebService.Timeout = -1;
+                    // Synchronous calls such as Stop and VolumeDown hold the UI thread until the
+                    // server answers, for at most three seconds.
+                    BranonorWebService.Timeout = 3000;
                 }
                 else
                 {

@@ -312,6 +312,9 @@ namespace ZenviNex
                     components.Dispose();
                 }
 
+                // The pages are built by a one-shot timer two seconds after opening. Closed
+                // before then, the form must not be reached by it.
+                if (objTimerThread != null) objTimerThread.Dispose();
                 base.Dispose(disposing);
                 BranonorWebService = null;
                 GC.SuppressFinalize(this);
@@ -1101,8 +1104,8 @@ namespace ZenviNex
                 
                 if (m_boolConnectionStatus == true)
                 {
-                    // Unlike the other touch handlers, this call is synchronous. With the proxy's
-                    // infinite timeout it holds the UI thread until the server replies.
+                    // Unlike the other touch handlers, this call is synchronous. It holds the UI
+                    // thread until the server replies or the proxy's timeout ends it.
                     BranonorWebService.NumericOffOn(m_BoolNumericOff);
                 }
 
@@ -1333,11 +1336,10 @@ namespace ZenviNex
                 // connected. Any other text returned by ConnectServer leaves both flags false.
                 if (m_strWebService.Trim() == clsMessage.m_MsgServerConnectionSuccess.Trim())
                 {
-                    BranonorWebService = new BranonorServiceService("http://" + clsMessage.msg_strServerIpAddress + ":" + clsMessage.msg_strServerPort + "/" + clsMessage.msg_strServerService);
-                    // A timeout of -1 means no limit on the SOAP proxy. Synchronous calls such as
-                    // NumericOffOn and the key handlers wait on the UI thread until the server
-                    // answers.
-                    BranonorWebService.Timeout = -1;
+                    BranonorWebService = new BranonorServiceService("http://" + clsMessage.msg_strServerIpAddress.Trim() + ":" + clsMessage.msg_strServerPort.Trim() + "/" + clsMessage.msg_strServerService);
+                    // Synchronous calls such as NumericOffOn and the key handlers wait on the UI
+                    // thread for the server's answer, for at most three seconds.
+                    BranonorWebService.Timeout = 3000;
                     clsMessage.msg_boolConnectionStatus = true;
                     m_boolConnectionStatus = true;
                 }

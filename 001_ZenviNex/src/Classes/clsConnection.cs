@@ -257,9 +257,8 @@ namespace ZenviNex.Classes
 
         #region SaveServerSetting
         /// <summary>
-        /// Puts the new entry in place of the root's last child rather than appending it, so the
-        /// previous last room is overwritten. Returns m_MsgSaved even when the file is missing, and
-        /// an empty string on error.
+        /// Appends the new entry after the rooms already saved, so it is the one ReadSetting takes
+        /// next. Returns m_MsgSaved, or an empty string when the file is missing or on error.
         /// </summary>
         public string SaveServerSetting(string pstrServerIpAddress, string pstrServerPort,string pstrRoom)
         {
@@ -289,13 +288,14 @@ namespace ZenviNex.Classes
                     outElement.AppendChild(outChild2);
                     
 
-                    objXmlDocument.DocumentElement.ReplaceChild(outElement, objXmlDocument.DocumentElement.LastChild);
+                    objXmlDocument.DocumentElement.AppendChild(outElement);
 
                     objXmlDocument.Save(_SettingFileName);
                     objXmlDocument = null;
+                    return clsMessage.m_MsgSaved;
                 }
 
-                return clsMessage.m_MsgSaved;
+                return "";
             }
             catch
             {
