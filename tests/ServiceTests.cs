@@ -33,6 +33,33 @@ namespace Tests
         }
 
         [Fact]
+        public void Library_TheUnknownGenreLeavesOutVideos_AndTheUnknownArtistHasItsAlbums()
+        {
+            string library = Path.Combine(server.Folder, "unknown.txt");
+            File.WriteAllLines(library, new[]
+            {
+                "video|Clip||||50|" + Path.Combine(server.Folder, "u", "clip.wmv"),
+                "audio|Loose One||Loose Album||100|" + Path.Combine(server.Folder, "u", "one.mp3"),
+                "audio|Loose Two||Loose Album||100|" + Path.Combine(server.Folder, "u", "two.mp3"),
+                "video|Trailer|||Film|80|" + Path.Combine(server.Folder, "u", "trailer.wmv"),
+            });
+            string before = Environment.GetEnvironmentVariable("WMP_LIBRARY_FILE");
+            Environment.SetEnvironmentVariable("WMP_LIBRARY_FILE", library);
+            try
+            {
+                var proxy = ServerFixture.Proxy();
+                int count = proxy.NoOfSongsInAGenre("Unknown  ");
+                Assert.Equal(2, count);
+                Assert.Equal(new[] { "Loose One", "Loose Two" }, proxy.GetSongsWithGenre("Unknown  ", 0, count).Select(s => s.Split('@')[0]));
+                Assert.Contains("Loose Album", new BelteVia.BranonorPlayer().GetAlbumForArtist("Unknown  "));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("WMP_LIBRARY_FILE", before);
+            }
+        }
+
+        [Fact]
         public void NowPlaying_AddAndPlay_ThenTheTickServesWhatPlays()
         {
             var proxy = ServerFixture.Proxy();

@@ -42,6 +42,10 @@ namespace BelteVia
 				{
 					components.Dispose();
 				}
+				// The pictures loaded in the constructor; the main form's timer disposes the box
+				// a second time, when they are gone.
+				if (pbAboutBox.Image != null) pbAboutBox.Image.Dispose();
+				if (pbBranonorMediaCom.Image != null) pbBranonorMediaCom.Image.Dispose();
 			}
 			base.Dispose( disposing );
 			// Cleared after disposal so the about box can be opened again.

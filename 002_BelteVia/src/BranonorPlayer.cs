@@ -529,9 +529,8 @@ namespace BelteVia
                             songCount++;
                         }
                     }
-                    // The array is made intVideoCtr slots shorter than the filtered count. Writing
-                    // more filtered items than that throws, and the exception is swallowed, so the
-                    // copy below never runs.
+                    // The array is made intVideoCtr slots shorter than the filtered count, one for
+                    // each of the genre's videos, which the loop below leaves out.
                     if (intVideoCtr >= 0)
                     {
                         songCount -= intVideoCtr;
@@ -542,7 +541,7 @@ namespace BelteVia
                         try
                         {
                             media = playLists[intNoOfSongsIndex];
-                            if (!media.durationString.Trim().Equals("00:00".Trim())) //only for songs not videos
+                            if (!media.durationString.Trim().Equals("00:00".Trim()) && String.Compare(media.getItemInfo("MediaType"), "Video", true) != 0) //only for songs not videos
                             {
                                 strSB = new StringBuilder();
                                 strSB.Append(media.name).Append(strSeperator);
@@ -793,6 +792,10 @@ namespace BelteVia
             string[] strAlbumWithArtist = null;
             try
             {
+                if (pArtistName.Equals(m_strUnknown))
+                {
+                    pArtistName = "";
+                }
                 artist = new WindowsMediaPlayerClass().mediaCollection.getByAuthor(pArtistName);
                 var totalSongs = artist.count;
                 ArrayList arrAlbumWithArtist = new ArrayList();
@@ -1060,17 +1063,21 @@ namespace BelteVia
                 genrePlayList = m_objMediaPlayer.mediaCollection.getByGenre(pGenreName);
                 noOfSongs = genrePlayList.count;
                 // For the Unknown genre, the count leaves out zero-duration items, then subtracts
-                // the library's video count. It also stores that video count for
+                // the genre's video count. It also stores that video count for
                 // GetSongsForAGenrePlayList, which must use the same figure for the page to line
                 // up.
                 if (pGenreName.Trim().Length.Equals(0))
                 {
-                    intVideoCtr = m_objMediaPlayer.mediaCollection.getByAttribute("MediaType", "Video").count;
+                    intVideoCtr = 0;
                     for (var i = 0; i < noOfSongs; i++)
                     {
                         if (!genrePlayList[i].durationString.Trim().Equals("00:00".Trim()))
                         {
                             size++;
+                            if (String.Compare(genrePlayList[i].getItemInfo("MediaType"), "Video", true) == 0)
+                            {
+                                intVideoCtr++;
+                            }
                         }
                     }
                     if (intVideoCtr > 0)

@@ -60,11 +60,11 @@ namespace BelteVia
 			Win32.SetForegroundWindow(Win32.FindMCEWindow());
 			foreach (byte key in keys)
 			{
-				Win32.keybd_event(key, 0, 0, 0);
+				Win32.keybd_event(key, 0, 0, IntPtr.Zero);
 			}
 			for (int index = keys.Length - 1; index >= 0; index--)
 			{
-				Win32.keybd_event(keys[index], 0, KEYEVENTF_KEYUP, 0);
+				Win32.keybd_event(keys[index], 0, KEYEVENTF_KEYUP, IntPtr.Zero);
 			}
 		}
 

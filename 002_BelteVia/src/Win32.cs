@@ -46,11 +46,11 @@ namespace BelteVia
             Int32 wMsg, Int32 wParam, Int32 lParam);
 
         [DllImport("user32.dll")]
-        public static extern bool keybd_event(byte bVk, byte bScan, Int64 dwFlags,
-           Int64 dwExtraInfo);
+        public static extern bool keybd_event(byte bVk, byte bScan, Int32 dwFlags,
+           IntPtr dwExtraInfo);
 
         [DllImport("User32.dll")]
-        public static extern Int64 MapVirtualKey(Int64 wCode, Int64 wMapType);
+        public static extern Int32 MapVirtualKey(Int32 wCode, Int32 wMapType);
 
         [DllImport("User32.dll")]
         public static extern Int32 SetActiveWindow(Int32 hwnd);

@@ -1092,7 +1092,7 @@ namespace BelteVia
 
 			string strListType = BelteVia.Class.clsGeneral.m_strListType;
 			string strListName = BelteVia.Class.clsGeneral.m_strListName;
-			clsNowPlaying objNowPlaying;
+			clsNowPlaying objNowPlaying = null;
 			BranonorPlayer Nplayer = new BranonorPlayer();
 			int noOfSongs = 0;
 			string[] songsList = null;
@@ -1208,7 +1208,6 @@ namespace BelteVia
 				}
 
 				objNowPlaying.CloseWMP();
-				objNowPlaying.Dispose();						
 			}
 			catch
 			{
@@ -1222,7 +1221,10 @@ namespace BelteVia
 				
 				
 				 Nplayer.Dispose();
-				
+				if (objNowPlaying != null)
+				{
+					objNowPlaying.Dispose();
+				}
 			}
 		}
 

@@ -9,6 +9,7 @@
  */
 #include <fcntl.h>
 #include <stdarg.h>
+#include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -63,10 +64,10 @@ int PostMessage(int hWnd, int Msg, int wParam, int lParam) { logcall("PostMessag
 static int control_down, shift_down, transport;
 int MediaCenterTransport(void) { int key = transport; transport = 0; return key; }
 
-int keybd_event(unsigned char bVk, unsigned char bScan, long long dwFlags, long long dwExtraInfo)
+int keybd_event(unsigned char bVk, unsigned char bScan, unsigned int dwFlags, intptr_t dwExtraInfo)
 {
     int down = (dwFlags & 2) == 0;
-    logcall("keybd_event %d %d %lld %lld", bVk, bScan, dwFlags, dwExtraInfo);
+    logcall("keybd_event %d %d %u %ld", bVk, bScan, dwFlags, (long)dwExtraInfo);
     if (bVk == 0x11)
         control_down = down;
     else if (bVk == 0x10)
@@ -77,7 +78,7 @@ int keybd_event(unsigned char bVk, unsigned char bScan, long long dwFlags, long 
         transport = 3;
     return 1;
 }
-long long MapVirtualKey(long long uCode, long long uMapType) { logcall("MapVirtualKey %lld %lld", uCode, uMapType); return 0; }
+unsigned int MapVirtualKey(unsigned int uCode, unsigned int uMapType) { logcall("MapVirtualKey %u %u", uCode, uMapType); return 0; }
 int EnumChildWindows(int hWndParent, void *lpEnumFunc, int lParam) { logcall("EnumChildWindows %d", hWndParent); return 0; }
 int GetWindowTextLength(int hWnd) { logcall("GetWindowTextLength %d", hWnd); return hWnd == MEDIA_CENTER_WINDOW ? 12 : 0; }
 int GetWindowText(int hWnd, char *lpString, int nMaxCount)

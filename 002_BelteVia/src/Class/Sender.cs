@@ -152,7 +152,13 @@ namespace BelteVia.Class
 					}
 					catch(Exception ex)
 					{
+						// An unbound socket would never receive: it is closed, and the next pass,
+						// a second on, binds a new one.
 						ex.ToString();
+						ServerSocket.Close();
+						ServerSocket = null;
+						System.Threading.Thread.Sleep(1000);
+						continue;
 					}
 
 			
