@@ -1389,7 +1389,9 @@ namespace ZenviNex
                     {
                         pControl[pJ].Text = "";
                         pControl[pJ].Text = m_objHashGenres[pIndex].ToString().Trim();
-                        pControl[pJ].Caption = m_objHashGenres[pIndex].ToString().Trim();
+                        // As the artist's, the caption is sent back as the server gave it, with
+                        // the Unknown placeholder's trailing spaces.
+                        pControl[pJ].Caption = m_objHashGenres[pIndex].ToString();
                         pControl[pJ].Enabled = true;
                         pControl[pJ].Visible = true;
                         pControl[pJ].ForeColor = Color.White;
