@@ -333,7 +333,7 @@ namespace ZenviNex
         /// </summary>
         private void InitializeComponent()
         {
-            #region "Windowns Form Designer Code"
+            #region "Windows Form Designer Code"
 
             this.panelVolume = new System.Windows.Forms.Panel();
             this.pbVolumeStrips = new System.Windows.Forms.PictureBox();
@@ -1223,7 +1223,7 @@ namespace ZenviNex
 
         #endregion "Key Down - Search"
 
-        #region "Fuctions used in GUI Handling"
+        #region "Functions used in GUI Handling"
 
         /// <summary>
         /// Rows stay visible but stop taking clicks. Used for the now-playing list, which opens
@@ -1528,7 +1528,7 @@ namespace ZenviNex
             m_imgAlbums.Pressed = true;
             #endregion
 
-            #region "Change the state of the Song Lables"
+            #region "Change the state of the Song Labels"
 
             if (m_imgLabel1.Pressed == true)
             {
@@ -1659,7 +1659,7 @@ namespace ZenviNex
             m_imgArtists.Pressed = true;
             #endregion
 
-            #region "Change the state of the Song Lables"
+            #region "Change the state of the Song Labels"
 
             if (m_imgLabel1.Pressed == true)
             {
@@ -1784,7 +1784,7 @@ namespace ZenviNex
             m_imgPlaylists.Pressed = true;
             #endregion
 
-            #region "Change the state of the Song Lables"
+            #region "Change the state of the Song Labels"
 
             if (m_imgLabel1.Pressed == true)
             {
@@ -1911,7 +1911,7 @@ namespace ZenviNex
             m_BoolRight = false;
             #endregion
 
-            #region "Change the state of the Song Lables"
+            #region "Change the state of the Song Labels"
 
             if (m_imgLabel1.Pressed == true)
             {
@@ -2099,7 +2099,7 @@ namespace ZenviNex
             m_BoolRight = false;
             #endregion
 
-            #region "Change the state of the Song Lables"
+            #region "Change the state of the Song Labels"
 
             if (m_imgLabel1.Pressed == true)
             {
@@ -2214,7 +2214,7 @@ namespace ZenviNex
             m_BoolRight = false;
             #endregion
 
-            #region "Change the state of the Song Lables"
+            #region "Change the state of the Song Labels"
 
             if (m_imgLabel1.Pressed == true)
             {
@@ -2608,7 +2608,7 @@ namespace ZenviNex
 
         #endregion
 
-        #region "Functions used to retireve Query Result"
+        #region "Functions used to retrieve Query Result"
 
         /// <summary>
         /// Writes the number of the last item on this page and the total. With start 14, 7 rows and

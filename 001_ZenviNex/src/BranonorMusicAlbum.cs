@@ -159,9 +159,8 @@ namespace ZenviNex
 				this.m_strWebService = "http://" + clsMessage.msg_strServerIpAddress.Trim() + ":" + clsMessage.msg_strServerPort.Trim() + "/" + clsMessage.msg_strServerService.Trim();
 				this.BranonorWebService = new BranonorServiceService(this.m_strWebService);
 			}
-			catch (System.Exception excep)
+			catch (System.Exception)
 			{
-				string ss=excep.ToString();
 				clsMessage.msg_boolConnectionStatus=false;
 			}
 			// Registers this instance so other screens can reach it. imgBack_Click and FormClose
@@ -273,10 +272,10 @@ namespace ZenviNex
 
 			ImageButton btnPower = this.m_imgPower = LoadImageButton(this.m_imgPower, "Power_0.jpg","Power_1.jpg", 8, 8, 30, 28);
 			btnPower.Click += new EventHandler(this.imgPower_Click);
-			ImageButton btnScrOllup = this.m_imgScrollup = LoadImageButton(this.m_imgScrollup, "Top_0.jpg","Top_1.jpg", 92, 284, 28, 28);
-			btnScrOllup.Click += new EventHandler(this.imgScrollUp_Click);
-			ImageButton btnScrOlldown = this.m_imgScrolldown = LoadImageButton(this.m_imgScrolldown, "Down_0.jpg","Down_1.jpg", 131, 284, 28, 28);
-			btnScrOlldown.Click += new EventHandler(this.imgScrollDown_Click);
+			ImageButton btnScrollUp = this.m_imgScrollup = LoadImageButton(this.m_imgScrollup, "Top_0.jpg","Top_1.jpg", 92, 284, 28, 28);
+			btnScrollUp.Click += new EventHandler(this.imgScrollUp_Click);
+			ImageButton btnScrollDown = this.m_imgScrolldown = LoadImageButton(this.m_imgScrolldown, "Down_0.jpg","Down_1.jpg", 131, 284, 28, 28);
+			btnScrollDown.Click += new EventHandler(this.imgScrollDown_Click);
 			ImageButton btnBack = this.m_imgBack = LoadImageButton(this.m_imgBack, "Back_0.jpg","Back_1.jpg", 172, 286, 57, 28);
 			btnBack.Click += new EventHandler(this.imgBack_Click);
 
@@ -484,7 +483,7 @@ namespace ZenviNex
 							}
 						}
 					}
-					catch (System.Exception izz)	
+					catch (System.Exception ex)	
 					{
 					}
 					break;
@@ -619,7 +618,7 @@ namespace ZenviNex
 							}
 						}
 					}
-					catch (System.Exception izz)	
+					catch (System.Exception ex)	
 					{
 					}
 					break;
@@ -659,7 +658,7 @@ namespace ZenviNex
 						this.m_img_Play.Pressed = true;
 						this.m_BoolRight = false;
 					}
-					catch (System.Exception izz)	
+					catch (System.Exception ex)	
 					{
 					}
 					break;
@@ -693,7 +692,7 @@ namespace ZenviNex
 						this.m_imgLabel1.Pressed = true;
 						this.m_BoolRight = true;
 					}
-					catch (System.Exception izz)	
+					catch (System.Exception ex)	
 					{
 					}
 					break;
@@ -771,7 +770,7 @@ namespace ZenviNex
 							}
 						}
 					}
-					catch (System.Exception izz)	
+					catch (System.Exception ex)	
 					{
 					}
 					break;

@@ -92,7 +92,7 @@ namespace ZenviNex
             this.txtSearch.MouseMove += new MouseEventHandler(txtSearch_MouseMove);
 
 
-            #region nvera
+            #region Image Buttons
             m_imgPower = new ImageButton();
             m_imgScrollup = new ImageButton();
             m_imgScrolldown = new ImageButton();
@@ -177,7 +177,7 @@ namespace ZenviNex
             base.Dispose( disposing );
         }
         #endregion
-        #region vara
+        #region Designer Variables
 
         /// <summary>
         /// Required designer variable.
@@ -1267,7 +1267,7 @@ namespace ZenviNex
             }
         }
         #endregion
-        #region vara3
+        #region Message Timer
 
         private void tmrMsg_Tick(object sender, EventArgs e)
         {

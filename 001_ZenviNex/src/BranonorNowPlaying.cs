@@ -115,11 +115,11 @@ namespace ZenviNex
 				string[] str = clsMessage.m_CurrentSongTime.Split(":".ToCharArray());
 				if(str.Length > 2 && clsMessage.m_CurrentSongTime.Length > 0)
 				{
-					trbNowPlaying.Maximum = Convert.ToInt32(str[1].ToString().Trim()) * 60 + Convert.ToInt32(str[2].ToString());
+					trbNowPlaying.Maximum = Convert.ToInt32(str[1].Trim()) * 60 + Convert.ToInt32(str[2]);
 				}
 				else
 				{
-					trbNowPlaying.Maximum = Convert.ToInt32(str[0].ToString().Trim()) * 60 +Convert.ToInt32(str[1].ToString());
+					trbNowPlaying.Maximum = Convert.ToInt32(str[0].Trim()) * 60 +Convert.ToInt32(str[1]);
 				}
 				trbNowPlaying.TickFrequency = trbNowPlaying.Maximum/20;
 			}
@@ -1081,7 +1081,7 @@ namespace ZenviNex
 						string[] strSplit = clsMessage.m_CurrentSongTime.Split(":".ToCharArray());
 						if(strSplit.Length > 1 && clsMessage.m_CurrentSongTime.Length > 0)
 						{
-							trbNowPlaying.Maximum = Convert.ToInt32(strSplit[1].ToString().Trim()) * 60 + Convert.ToInt32(strSplit[2].ToString());
+							trbNowPlaying.Maximum = Convert.ToInt32(strSplit[1].Trim()) * 60 + Convert.ToInt32(strSplit[2]);
 						}
 						else
 						{
@@ -1099,7 +1099,7 @@ namespace ZenviNex
 						// to 92. A value above Maximum throws, and the outer catch leaves the bar
 						// where it was.
 						string[] strSplit  = strCurrentPosition.Split(":".ToCharArray());
-						iValue = Convert.ToInt32(strSplit[0].ToString().Trim()) * 60 + Convert.ToInt32(strSplit[1].ToString());
+						iValue = Convert.ToInt32(strSplit[0].Trim()) * 60 + Convert.ToInt32(strSplit[1]);
 						trbNowPlaying.Value = iValue + 2;
 					}
 

@@ -201,7 +201,7 @@ namespace ZenviNex
 		}
 		#endregion
 
-		#region VoidDispose
+		#region Dispose
 		protected override void Dispose( bool disposing )
 		{
 			if(!this.disposed)
@@ -296,7 +296,7 @@ namespace ZenviNex
 		}
 		#endregion
 
-		#region Overriden Functions
+		#region Overridden Functions
 
 		/// <summary>
 		/// Paints the bitmap at 0,0 instead of filling the background with BackColor.
@@ -1726,15 +1726,15 @@ namespace ZenviNex
 				clsMessage.m_CurrentSongTime = this.imgTime.Text;
 				// Hands the play list by ref and this form to the detail screen along with the
 				// current state. The title scroll stopped above is not restarted here.
-				BranonorNowPlaying objBranoNorNow = new BranonorNowPlaying(ref objPlayList,this);
-				objBranoNorNow.CurrentSong = this.m_strTitle.Trim();
-				objBranoNorNow.TotalTime = this.imgTime.Text;
-				objBranoNorNow.CurrentSongAlbum = picAlbumImage.Image;
-				objBranoNorNow.AlbumName = this.m_strAlbum;
-				objBranoNorNow.CurrentSongIndex = m_currentSelectedSongIndex;
-				objBranoNorNow.PlayStatus = m_PlayStatus;
-				objBranoNorNow.Visible=true;
-				objBranoNorNow.BringToFront();
+				BranonorNowPlaying objBranonorNowPlaying = new BranonorNowPlaying(ref objPlayList,this);
+				objBranonorNowPlaying.CurrentSong = this.m_strTitle.Trim();
+				objBranonorNowPlaying.TotalTime = this.imgTime.Text;
+				objBranonorNowPlaying.CurrentSongAlbum = picAlbumImage.Image;
+				objBranonorNowPlaying.AlbumName = this.m_strAlbum;
+				objBranonorNowPlaying.CurrentSongIndex = m_currentSelectedSongIndex;
+				objBranonorNowPlaying.PlayStatus = m_PlayStatus;
+				objBranonorNowPlaying.Visible=true;
+				objBranonorNowPlaying.BringToFront();
 			}
 			catch
 			{

@@ -652,7 +652,7 @@ namespace ZenviNex
 			{
 				// Fills the six labels from the current start index. Any failure is swallowed, and
 				// the cursor is restored in finally.
-				objPlayer.GetRadionStations(ImageLabels, m_startingRadioIndex);
+				objPlayer.GetRadioStations(ImageLabels, m_startingRadioIndex);
 			}
 			catch
 			{
@@ -762,16 +762,16 @@ namespace ZenviNex
 				// 6 is 18, remainder 2, so start becomes 12 again. With 12 stations the remainder
 				// is 0 and start becomes 6. Either way the start stays a multiple of the page
 				// size.
-				if(m_startingRadioIndex >= objPlayer.NoOfRadioStaions)
+				if(m_startingRadioIndex >= objPlayer.NoOfRadioStations)
 				{
-					int remainder = objPlayer.NoOfRadioStaions % ImageLabels.Length;
+					int remainder = objPlayer.NoOfRadioStations % ImageLabels.Length;
 					if(remainder == 0)
 					{
-						m_startingRadioIndex = objPlayer.NoOfRadioStaions - ImageLabels.Length;
+						m_startingRadioIndex = objPlayer.NoOfRadioStations - ImageLabels.Length;
 					}
 					else
 					{
-						m_startingRadioIndex = objPlayer.NoOfRadioStaions - remainder; 
+						m_startingRadioIndex = objPlayer.NoOfRadioStations - remainder; 
 					}
 
 				}

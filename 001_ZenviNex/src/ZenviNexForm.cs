@@ -903,7 +903,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose1)
+            catch (Exception ex)
             {
 
             }
@@ -924,7 +924,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose2)
+            catch (Exception ex)
             {
 
             }
@@ -944,7 +944,7 @@ namespace ZenviNex
                     DisplayConnectionStatus();
                 }
             }
-            catch (Exception Choose3)
+            catch (Exception ex)
             {
 
             }
@@ -964,7 +964,7 @@ namespace ZenviNex
                     DisplayConnectionStatus();
                 }
             }
-            catch (Exception Choose4)
+            catch (Exception ex)
             {
 
             }
@@ -984,7 +984,7 @@ namespace ZenviNex
                     DisplayConnectionStatus();
                 }
             }
-            catch (Exception Choose5)
+            catch (Exception ex)
             {
 
             }
@@ -1004,7 +1004,7 @@ namespace ZenviNex
                     DisplayConnectionStatus();
                 }
             }
-            catch (Exception Choose6)
+            catch (Exception ex)
             {
 
             }
@@ -1025,7 +1025,7 @@ namespace ZenviNex
                     DisplayConnectionStatus();
                 }
             }
-            catch (Exception Choose7)
+            catch (Exception ex)
             {
 
             }
@@ -1045,7 +1045,7 @@ namespace ZenviNex
                     DisplayConnectionStatus();
                 }
             }
-            catch (Exception Choose8)
+            catch (Exception ex)
             {
 
             }
@@ -1065,7 +1065,7 @@ namespace ZenviNex
                     DisplayConnectionStatus();
                 }
             }
-            catch (Exception Choose9)
+            catch (Exception ex)
             {
 
             }
@@ -1085,7 +1085,7 @@ namespace ZenviNex
                     DisplayConnectionStatus();
                 }
             }
-            catch (Exception Choose10)
+            catch (Exception ex)
             {
 
             }
@@ -1115,7 +1115,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose11)
+            catch (Exception ex)
             {
 
             }
@@ -1136,7 +1136,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose12)
+            catch (Exception ex)
             {
 
             }
@@ -1152,12 +1152,12 @@ namespace ZenviNex
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                BranonorLogOff ObjectlogOff = new BranonorLogOff();
-                ObjectlogOff.BringToFront();
-                ObjectlogOff.Visible = true;
+                BranonorLogOff objLogOff = new BranonorLogOff();
+                objLogOff.BringToFront();
+                objLogOff.Visible = true;
             }
 
-            catch (Exception Choose13)
+            catch (Exception ex)
             {
 
             }
@@ -1182,7 +1182,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose14)
+            catch (Exception ex)
             {
 
             }
@@ -1202,7 +1202,7 @@ namespace ZenviNex
 
                 }
 
-            catch (Exception Choose15)
+            catch (Exception ex)
             {
 
             }
@@ -1232,7 +1232,7 @@ namespace ZenviNex
                 BranonorPanel5.Left = firstLeft;
             }
 
-            catch (Exception Choose16)
+            catch (Exception ex)
             {
 
             }
@@ -1255,7 +1255,7 @@ namespace ZenviNex
                 BranonorPanel1.Left = lastLeft;
             }
 
-            catch (Exception Choose17)
+            catch (Exception ex)
             {
 
             }
@@ -1386,7 +1386,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose21)
+            catch (Exception ex)
             {
 
             }
@@ -1408,7 +1408,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose22)
+            catch (Exception ex)
             {
 
             }
@@ -1430,7 +1430,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose23)
+            catch (Exception ex)
             {
 
             }
@@ -1452,7 +1452,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose24)
+            catch (Exception ex)
             {
 
             }
@@ -1489,7 +1489,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose25)
+            catch (Exception ex)
             {
 
             }
@@ -1511,7 +1511,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose26)
+            catch (Exception ex)
             {
 
             }
@@ -1533,7 +1533,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose27)
+            catch (Exception ex)
             {
 
             }
@@ -1555,7 +1555,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose28)
+            catch (Exception ex)
             {
 
             }
@@ -1577,7 +1577,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose29)
+            catch (Exception ex)
             {
 
             }
@@ -1599,7 +1599,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose30)
+            catch (Exception ex)
             {
 
             }
@@ -1621,7 +1621,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose31)
+            catch (Exception ex)
             {
 
             }
@@ -1644,7 +1644,7 @@ namespace ZenviNex
 
             }
 
-            catch (Exception Choose32)
+            catch (Exception ex)
             {
 
             }
@@ -1669,7 +1669,7 @@ namespace ZenviNex
                 }
             }
 
-            catch(Exception Choose33)
+            catch(Exception ex)
             {
 
             }
@@ -1691,7 +1691,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose34)
+            catch (Exception ex)
             {
 
             }
@@ -1713,7 +1713,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose35)
+            catch (Exception ex)
             {
 
             }
@@ -1736,7 +1736,7 @@ namespace ZenviNex
 
             }
 
-            catch (Exception Choose36)
+            catch (Exception ex)
             {
 
             }
@@ -1758,7 +1758,7 @@ namespace ZenviNex
 
             }
 
-            catch (Exception Choose37)
+            catch (Exception ex)
             {
 
             }
@@ -1779,7 +1779,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose38)
+            catch (Exception ex)
             {
 
             }
@@ -1800,7 +1800,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose39)
+            catch (Exception ex)
             {
 
             }
@@ -1821,7 +1821,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose40)
+            catch (Exception ex)
             {
 
             }
@@ -1842,7 +1842,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose41)
+            catch (Exception ex)
             {
 
             }
@@ -1863,7 +1863,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose42)
+            catch (Exception ex)
             {
 
             }
@@ -1884,7 +1884,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose43)
+            catch (Exception ex)
             {
 
             }
@@ -1905,7 +1905,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose44)
+            catch (Exception ex)
             {
 
             }
@@ -1926,7 +1926,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose45)
+            catch (Exception ex)
             {
 
             }
@@ -1948,7 +1948,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose46)
+            catch (Exception ex)
             {
 
             }
@@ -1969,7 +1969,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose47)
+            catch (Exception ex)
             {
 
             }
@@ -1990,7 +1990,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose48)
+            catch (Exception ex)
             {
 
             }
@@ -2011,7 +2011,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose49)
+            catch (Exception ex)
             {
 
             }
@@ -2035,7 +2035,7 @@ namespace ZenviNex
                 }
             }
 
-            catch (Exception Choose50)
+            catch (Exception ex)
             {
 
             }
@@ -2053,7 +2053,7 @@ namespace ZenviNex
                 BranonorPanel6.BringToFront();
             }
 
-            catch (Exception Choose51)
+            catch (Exception ex)
             {
 
             }
@@ -2070,7 +2070,7 @@ namespace ZenviNex
                 BranonorPanel6.Visible = false;
             }
 
-            catch (Exception Choose52)
+            catch (Exception ex)
             {
 
             }
@@ -2108,7 +2108,7 @@ namespace ZenviNex
                         }
                     }
 
-                    catch (Exception Choose1)
+                    catch (Exception ex)
                     {
 
                     }
@@ -2124,7 +2124,7 @@ namespace ZenviNex
                         }
                     }
 
-                    catch (Exception Choose2)
+                    catch (Exception ex)
                     {
 
                     }
@@ -2140,7 +2140,7 @@ namespace ZenviNex
                         }
                     }
 
-                    catch (Exception Choose3)
+                    catch (Exception ex)
                     {
 
                     }
@@ -2155,7 +2155,7 @@ namespace ZenviNex
                         }
                     }
                 
-                    catch (Exception Choose4)
+                    catch (Exception ex)
                     {
 
                     }
@@ -2172,7 +2172,7 @@ namespace ZenviNex
 
                     }
 
-                    catch (Exception Choose5)
+                    catch (Exception ex)
                     {
 
                     }

@@ -237,7 +237,7 @@ namespace ZenviNex
         }
 
         public string[] m_strRadioStations = null;
-        public void GetRadionStations(ImageLabelButton[] pControl,  int pStartIndex)
+        public void GetRadioStations(ImageLabelButton[] pControl,  int pStartIndex)
         {
             int pI = 0;
             int j = 0;
@@ -284,11 +284,11 @@ namespace ZenviNex
             }
         }
 
-        public int NoOfRadioStaions
+        public int NoOfRadioStations
         {
             get
             {
-                // Throws NullReferenceException until GetRadionStations has loaded the stations,
+                // Throws NullReferenceException until GetRadioStations has loaded the stations,
                 // because the array starts null.
                 return m_strRadioStations.Length;
             }
@@ -674,7 +674,7 @@ namespace ZenviNex
         public void PlaySong(int pSelectedSongIndex)
         {
             string pTmp = "@";
-            string pPath = m_strNowPlaying[pSelectedSongIndex].ToString().Trim();
+            string pPath = m_strNowPlaying[pSelectedSongIndex].Trim();
             string pSongTitle;
             int pIndx = pPath.IndexOf(pTmp);
             pSongTitle = pPath.Substring(0, pIndx);

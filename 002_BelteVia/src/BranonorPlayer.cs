@@ -340,29 +340,29 @@ namespace BelteVia
             IWMPMedia media;
             StringBuilder strSB;
             var noOfSongs = playLists.count;
-            var songsToDispaly = pEndIndex - pStartIndex;
-            var noOfSonsWithDurationNotZero = 0;
+            var songsToDisplay = pEndIndex - pStartIndex;
+            var noOfSongsWithDurationNotZero = 0;
             var strSongsArrayIndex = 0;
             string strSeperator = "@";
             string[] songs = null;
             // This array is sized before the fallback of one is applied. An end index at or below
             // the start index therefore throws here, outside the try block.
-            string[] strSongsWithPlayList = new string[songsToDispaly];
+            string[] strSongsWithPlayList = new string[songsToDisplay];
             try
             {
-                if (songsToDispaly <= 0)
+                if (songsToDisplay <= 0)
                 {
-                    songsToDispaly = 1;
+                    songsToDisplay = 1;
                 }
                 for (int intNoOfSongsIndex = 0; intNoOfSongsIndex < noOfSongs; intNoOfSongsIndex++)
                 {
                     media = playLists[intNoOfSongsIndex];
                     if (!media.durationString.Trim().Equals("00:00".Trim()))
                     {
-                        noOfSonsWithDurationNotZero++;
+                        noOfSongsWithDurationNotZero++;
                     }
                 }
-                songs = new string[noOfSonsWithDurationNotZero];
+                songs = new string[noOfSongsWithDurationNotZero];
                 for (var intNoOfSongsIndex = 0; intNoOfSongsIndex < noOfSongs; intNoOfSongsIndex++)
                 {
                     try
@@ -381,7 +381,7 @@ namespace BelteVia
                 }
                 // If the page runs past the filtered items, Copy throws and an all-null page is
                 // returned.
-                Array.Copy(songs, pStartIndex, strSongsWithPlayList, 0, songsToDispaly);
+                Array.Copy(songs, pStartIndex, strSongsWithPlayList, 0, songsToDisplay);
             }
             catch
             {
@@ -404,18 +404,18 @@ namespace BelteVia
             IWMPPlaylist playLists = pPlayList;
             IWMPMedia media;
             var noOfSongs = playLists.count;
-            var songsToDispaly = pEndIndex - pStartIndex;
+            var songsToDisplay = pEndIndex - pStartIndex;
             StringBuilder strSB;
             string strSeperator = "@";
             string[] songs = new string[noOfSongs];
             // Sized before the fallback of one, so a zero or negative range throws here and
             // escapes to the caller. GetSongs swallows that and returns null.
-            string[] strSongs = new string[songsToDispaly];
+            string[] strSongs = new string[songsToDisplay];
             try
             {
-                if (songsToDispaly <= 0)
+                if (songsToDisplay <= 0)
                 {
-                    songsToDispaly = 1;
+                    songsToDisplay = 1;
                 }
                 for (int intNoOfSongsIndex = 0; intNoOfSongsIndex < noOfSongs; intNoOfSongsIndex++)
                 {
@@ -434,7 +434,7 @@ namespace BelteVia
                 {
                     Array.Sort(songs);
                 }
-                Array.Copy(songs, pStartIndex, strSongs, 0, songsToDispaly);
+                Array.Copy(songs, pStartIndex, strSongs, 0, songsToDisplay);
             }
             catch
             {
@@ -486,16 +486,16 @@ namespace BelteVia
             IWMPPlaylist playLists = pPlayList;
             IWMPMedia media;
             var noOfSongs = playLists.count;
-            var songsToDispaly = pEndIndex - pStartIndex;
+            var songsToDisplay = pEndIndex - pStartIndex;
             var songCount = 0;
             var strSongsArrayIndex = 0;
             StringBuilder strSB;
             string strSeperator = "@";
-            if (songsToDispaly <= 0)
+            if (songsToDisplay <= 0)
             {
-                songsToDispaly = 1;
+                songsToDisplay = 1;
             }
-            string[] strSongsWithPlayList = new string[songsToDispaly];
+            string[] strSongsWithPlayList = new string[songsToDisplay];
             string[] songs = null;
             try
             {
@@ -555,7 +555,7 @@ namespace BelteVia
                         catch { }
                     }
                 }
-                Array.Copy(songs, pStartIndex, strSongsWithPlayList, 0, songsToDispaly);
+                Array.Copy(songs, pStartIndex, strSongsWithPlayList, 0, songsToDisplay);
             }
             catch
             {
@@ -995,7 +995,7 @@ namespace BelteVia
         /// <summary>
         /// Returns a list of genres
         /// </summary>
-        public string[] getGeneres(string pAttributeName, string pMediaType, int pStartIndex, int pEndIndex)
+        public string[] getGenres(string pAttributeName, string pMediaType, int pStartIndex, int pEndIndex)
         {
             var noOfItems = pEndIndex - pStartIndex;
             if (noOfItems <= 0)

@@ -266,7 +266,7 @@ namespace BelteVia
 		public int NoOfArtists() { return Library(p => p.GetNoOfArtist("Artist", "Audio")); }
 		public string[] GetArtists(int pStartIndex, int pEndIndex) { return Library(p => p.GetArtistList("Artist", "Audio", pStartIndex, pEndIndex)); }
 		public int NoOfGenres() { return Library(p => p.GetNoOfGenres("Genre", "Audio")); }
-		public string[] GetGenres(int pStartIndex, int pEndIndex) { return Library(p => p.getGeneres("Genre", "Audio", pStartIndex, pEndIndex)); }
+		public string[] GetGenres(int pStartIndex, int pEndIndex) { return Library(p => p.getGenres("Genre", "Audio", pStartIndex, pEndIndex)); }
 		public int NoOfPlayLists() { return Library(p => p.GetNoOfPlayLists()); }
 		public string[] GetPlayLists(int pStartIndex, int pEndIndex) { return Library(p => p.GetPlayLists(pStartIndex, pEndIndex)); }
 		public int TotalNoOfSongs() { return Library(p => p.TotalNoOfSongs()); }
@@ -356,7 +356,7 @@ namespace BelteVia
 
 		public void PlayRadio(string RadioStationName)
 		{
-			clsGeneral.m_strRadionStationName = RadioStationName;
+			clsGeneral.m_strRadioStationName = RadioStationName;
 			clsGeneral.m_boolPlayRadio = true;
 		}
 

@@ -25,7 +25,7 @@ namespace BelteVia
 		private System.Windows.Forms.MenuItem mnuAbout;
 		private System.Windows.Forms.MenuItem mnuServer;
 		private System.Windows.Forms.MenuItem cmnuSettings;
-		BranonorService Nserver;
+		BranonorService objBranonorService;
 
 		//class handle the remoting activities
 		BelteVia.Class.clsRemoting objRemoting;
@@ -84,7 +84,7 @@ namespace BelteVia
 
 			this.Closing += new System.ComponentModel.CancelEventHandler(frmBelteVia_Closing);
 			
-			Nserver = new BranonorService();
+			objBranonorService = new BranonorService();
 
 			objRemoting = new BelteVia.Class.clsRemoting();
 
@@ -346,7 +346,7 @@ namespace BelteVia
 			}
 		}
 		#endregion
-		#region CallGarbageCollecetion
+		#region CallGarbageCollection
 		private void CallGarbageCollection(object state)
 		{
 			GC.SuppressFinalize(this);
@@ -587,7 +587,7 @@ namespace BelteVia
 					if(BelteVia.Class.clsGeneral.m_strNowPlayingSongName != "")
 					{
 						//First stop the Media.
-						Nserver.Stop();
+						objBranonorService.Stop();
 
 						string [] strTempNowPlayingSong;
 						// The request text is split on '&' and only the part after the first '&'
@@ -607,12 +607,12 @@ namespace BelteVia
 						finally
 						{
 							//This is to find whether MCE is already opened or not
-							if(Nserver.PowerCheck() == false)
+							if(objBranonorService.PowerCheck() == false)
 							{
 								try
 								{
-									Nserver.Power();
-									Nserver.Enter();
+									objBranonorService.Power();
+									objBranonorService.Enter();
 								}
 								catch
 								{}
@@ -621,8 +621,8 @@ namespace BelteVia
 							}
 							else
 							{
-							    Nserver.WindowsKey();
-							    Nserver.MyMusic();
+							    objBranonorService.WindowsKey();
+							    objBranonorService.MyMusic();
 							}
 
 							BelteVia.Class.clsGeneral.m_boolAddAndPlayNowPlaying = false;
@@ -663,7 +663,7 @@ namespace BelteVia
 
 					if(BelteVia.Class.clsGeneral.m_strSelectedSongInfo != "")
 					{
-						Nserver.Stop();
+						objBranonorService.Stop();
 						clsNowPlaying objNowPlaying = new clsNowPlaying();
 
 
@@ -706,12 +706,12 @@ namespace BelteVia
 							
 							try
 							{
-							if(Nserver.PowerCheck() == false)
+							if(objBranonorService.PowerCheck() == false)
 							{
 								try
 								{
-									Nserver.Power();
-									Nserver.Enter();
+									objBranonorService.Power();
+									objBranonorService.Enter();
 								}
 								catch
 								{}
@@ -719,7 +719,7 @@ namespace BelteVia
 							}
 							else
 							{
-							   Nserver.GoToNowPlayingAfterPlay();
+							   objBranonorService.GoToNowPlayingAfterPlay();
 							}
 							}
 							catch
@@ -918,19 +918,19 @@ namespace BelteVia
 
 						try
 						{
-							objNowPlaying.PlayRadio(BelteVia.Class.clsGeneral.m_strRadionStationName.Trim());
-							if(Nserver.FindMCEWindow() <= 0)
+							objNowPlaying.PlayRadio(BelteVia.Class.clsGeneral.m_strRadioStationName.Trim());
+							if(objBranonorService.FindMCEWindow() <= 0)
 							{
-								Nserver.Power();
+								objBranonorService.Power();
 							}
-							BelteVia.Class.clsGeneral.m_strRadionStationName = "";
+							BelteVia.Class.clsGeneral.m_strRadioStationName = "";
 						}
 						catch
 						{}
 						finally
 						{
-							Nserver.MyMusic();
-							BelteVia.Class.clsGeneral.m_strRadionStationName = "";
+							objBranonorService.MyMusic();
+							BelteVia.Class.clsGeneral.m_strRadioStationName = "";
 							BelteVia.Class.clsGeneral.m_boolPlayRadio = false;
 							objNowPlaying.Dispose();
 					
@@ -1048,7 +1048,7 @@ namespace BelteVia
 				// cleared so a failing request is not retried on each tick, and the remote client
 				// is given an error text to show.
 				BelteVia.Class.clsGeneral.m_strError = "Connection Fail: Restart Media Center";
-				BelteVia.Class.clsGeneral.m_strRadionStationName = "";
+				BelteVia.Class.clsGeneral.m_strRadioStationName = "";
 				BelteVia.Class.clsGeneral.m_MetaDataRequired = false;
 				BelteVia.Class.clsGeneral.m_HasToMove = false;
 				BelteVia.Class.clsGeneral.m_strSelectedSongInfo = "";
@@ -1078,7 +1078,7 @@ namespace BelteVia
 
 		private void GotoMyMusic1(object sender, System.EventArgs e)
 		{	
-			Nserver.GoToNowPlayingAfterPlay();
+			objBranonorService.GoToNowPlayingAfterPlay();
 		}
 
 		/// <summary>
@@ -1093,7 +1093,7 @@ namespace BelteVia
 			string strListType = BelteVia.Class.clsGeneral.m_strListType;
 			string strListName = BelteVia.Class.clsGeneral.m_strListName;
 			clsNowPlaying objNowPlaying = null;
-			BranonorPlayer Nplayer = new BranonorPlayer();
+			BranonorPlayer objPlayer = new BranonorPlayer();
 			int noOfSongs = 0;
 			string[] songsList = null;
 			StringBuilder strListOfSongs=null;
@@ -1107,28 +1107,28 @@ namespace BelteVia
 				switch(strListType.ToUpper())
 				{					
 					    case "ALBUM":
-						noOfSongs = Nplayer.GetNoOfSongsInAnAlbum(strListName);
-						songsList = Nplayer.GetSongsForAnAlbum(strListName,0,noOfSongs);
+						noOfSongs = objPlayer.GetNoOfSongsInAnAlbum(strListName);
+						songsList = objPlayer.GetSongsForAnAlbum(strListName,0,noOfSongs);
 
 						break;
 						case "ARTIST":
-						noOfSongs = Nplayer.GetNoOfSongsInAnArtist(strListName);
-						songsList = Nplayer.GetSongsForAnArtist(strListName,0,noOfSongs);
+						noOfSongs = objPlayer.GetNoOfSongsInAnArtist(strListName);
+						songsList = objPlayer.GetSongsForAnArtist(strListName,0,noOfSongs);
 
 						break;
 						case "PLAYLIST":
-						noOfSongs = Nplayer.GetNoOfSongsInAPlayList(Convert.ToInt32(strListName));
-						songsList = Nplayer.GetSongsForAPlayList(Convert.ToInt32(strListName),0,noOfSongs);
+						noOfSongs = objPlayer.GetNoOfSongsInAPlayList(Convert.ToInt32(strListName));
+						songsList = objPlayer.GetSongsForAPlayList(Convert.ToInt32(strListName),0,noOfSongs);
 
 						break;
 						case "ALLSONGS":
-						noOfSongs = Nplayer.TotalNoOfSongs();
-						songsList = Nplayer.GetSongs(0,noOfSongs);
+						noOfSongs = objPlayer.TotalNoOfSongs();
+						songsList = objPlayer.GetSongs(0,noOfSongs);
 						break;
 
 						case "SEARCH":
-						noOfSongs = Nplayer.noOfSongsBySearch(strListName);
-						songsList = Nplayer.GetSongsBySearch(strListName,0,noOfSongs);
+						noOfSongs = objPlayer.noOfSongsBySearch(strListName);
+						songsList = objPlayer.GetSongsBySearch(strListName,0,noOfSongs);
 
 						break;
 						case "":
@@ -1137,8 +1137,8 @@ namespace BelteVia
 						BelteVia.Class.clsGeneral.m_strSongsList = null; 
 						break;
 						case "GENRE":
-						noOfSongs = Nplayer.GetNoOfSongsInAGenre(strListName);
-						songsList = Nplayer.GetSongsForAGenre(strListName,0,noOfSongs);
+						noOfSongs = objPlayer.GetNoOfSongsInAGenre(strListName);
+						songsList = objPlayer.GetSongsForAGenre(strListName,0,noOfSongs);
 
 
 						break;
@@ -1157,7 +1157,7 @@ namespace BelteVia
 
 					for(int index=0; index < noOfSongs; index++)
 					{
-						strListOfSongs.Append(songsList[index].ToString().Split("@".ToCharArray())[0]).Append("?");
+						strListOfSongs.Append(songsList[index].Split("@".ToCharArray())[0]).Append("?");
 					}
 
 					objNowPlaying.AddListofSongsToWMPNowPlaying(strListOfSongs.ToString(),noOfSongs);
@@ -1178,7 +1178,7 @@ namespace BelteVia
 
 						for(;tempcount<(x*tempNoofSongs);tempcount++)
 						{
-							strListOfSongs.Append(songsList[tempcount].ToString().Split("@".ToCharArray())[4]).Append("?");
+							strListOfSongs.Append(songsList[tempcount].Split("@".ToCharArray())[4]).Append("?");
 						}
 
 						objNowPlaying.AddListofSongsToWMPNowPlaying(strListOfSongs.ToString(),tempNoofSongs);
@@ -1190,7 +1190,7 @@ namespace BelteVia
         
 						for(;tempcount<noOfSongs;tempcount++)
 						{
-							strListOfSongs.Append(songsList[tempcount].ToString().Split("@".ToCharArray())[4]).Append("?");
+							strListOfSongs.Append(songsList[tempcount].Split("@".ToCharArray())[4]).Append("?");
 							tempContinuingcount++;
 						}
 						objNowPlaying.AddListofSongsToWMPNowPlaying(strListOfSongs.ToString(),tempContinuingcount);
@@ -1220,7 +1220,7 @@ namespace BelteVia
 				BelteVia.Class.clsGeneral.m_strListName ="";
 				
 				
-				 Nplayer.Dispose();
+				 objPlayer.Dispose();
 				if (objNowPlaying != null)
 				{
 					objNowPlaying.Dispose();

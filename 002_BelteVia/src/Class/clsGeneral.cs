@@ -71,7 +71,7 @@ namespace BelteVia.Class
 		public static string[] m_strNowPlayingMetaData = null;
 		public static int m_noOfSongsInNowPlaying = 0;
 		public static bool m_boolPlayRadio = false;
-		public static string m_strRadionStationName = "";
+		public static string m_strRadioStationName = "";
 		public static bool m_CurrentSongMetaDataReq = false;
 		public static string m_strCurrentSong = "";
 		public static bool m_boolSetShuffleStatus = false;
