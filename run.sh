@@ -6,8 +6,8 @@ set -e
 cd "$(dirname "$0")"
 ROOT=$PWD
 NUGET=${NUGET_PACKAGES:-$HOME/.nuget/packages}
-SERVER_DIR="$ROOT/002_BelteVia/bin/Debug/net48"
-CLIENT_DIR="$ROOT/001_ZenviNex/bin/Debug/net48"
+SERVER_DIR="$ROOT/BelteVia/bin/Debug/net48"
+CLIENT_DIR="$ROOT/ZenviNex/bin/Debug/net48"
 STATE=${BRANONOR_STATE:-$HOME/.branonor}
 # Discovery stays on this machine: the group is 127.0.0.1, on a port above 1024.
 export BRANONOR_DISCOVERY_GROUP=${BRANONOR_DISCOVERY_GROUP:-127.0.0.1}
