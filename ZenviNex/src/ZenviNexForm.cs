@@ -93,7 +93,7 @@ namespace ZenviNex
         ImageButton m_img_Rec_Button = null;
         ImageButton m_img_Rewind_Button = null;
         ImageButton m_img_Play_Button = null;
-        ImageButton m_img_Foward_Button = null;
+        ImageButton m_img_Forward_Button = null;
         ImageButton m_img_Previous_Button = null;
         ImageButton m_img_Pause_Button = null;
         ImageButton m_img_Next_Button = null;
@@ -148,7 +148,7 @@ namespace ZenviNex
         ImageButton s_img_Rec_Button = null;
         ImageButton s_img_Rewind_Button = null;
         ImageButton s_img_Play_Button = null;
-        ImageButton s_img_Foward_Button = null;
+        ImageButton s_img_Forward_Button = null;
         ImageButton s_img_Previous_Button = null;
         ImageButton s_img_Pause_Button = null;
         ImageButton s_img_Next_Button = null;
@@ -420,7 +420,7 @@ namespace ZenviNex
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Text = "Branonor Pocket Remote Client";
-            this.Load += new System.EventHandler(this.ZenviNexFormNew_Load);
+            this.Load += new System.EventHandler(this.ZenviNexForm_Load);
 
         }
 
@@ -481,8 +481,8 @@ namespace ZenviNex
             m_img_Play_Button = LoadImageButton(m_img_Play_Button, "Play_0.jpg", "Play_1.jpg", 114, 112, 56, 52, BranonorPanel3);
             m_img_Play_Button.Click += new EventHandler(PlayButton_Click);
 
-            m_img_Foward_Button = LoadImageButton(m_img_Foward_Button, "Fwd_0.jpg", "Fwd_1.jpg", 176, 122, 49, 34, BranonorPanel3);
-            m_img_Foward_Button.Click += new EventHandler(ForwardButton_Click);
+            m_img_Forward_Button = LoadImageButton(m_img_Forward_Button, "Fwd_0.jpg", "Fwd_1.jpg", 176, 122, 49, 34, BranonorPanel3);
+            m_img_Forward_Button.Click += new EventHandler(ForwardButton_Click);
 
             m_img_Previous_Button = LoadImageButton(m_img_Previous_Button, "Replay_0.jpg", "Replay_1.jpg", 60, 183, 49, 34, BranonorPanel3);
             m_img_Previous_Button.Click += new EventHandler(PreviousButton_Click);
@@ -601,8 +601,8 @@ namespace ZenviNex
             s_img_Play_Button = LoadSingleScreenImageButton(s_img_Play_Button, "Play_0.jpg", "Play_1.jpg", 45, 43, 33, 24, BranonorPanel6);
             s_img_Play_Button.Click += new EventHandler(PlayButton_Click);
 
-            s_img_Foward_Button = LoadSingleScreenImageButton(s_img_Foward_Button, "Fwd_0.jpg", "Fwd_1.jpg", 89, 43, 27, 24, BranonorPanel6);
-            s_img_Foward_Button.Click += new EventHandler(ForwardButton_Click);
+            s_img_Forward_Button = LoadSingleScreenImageButton(s_img_Forward_Button, "Fwd_0.jpg", "Fwd_1.jpg", 89, 43, 27, 24, BranonorPanel6);
+            s_img_Forward_Button.Click += new EventHandler(ForwardButton_Click);
 
             s_img_Previous_Button = LoadSingleScreenImageButton(s_img_Previous_Button, "Replay_0.jpg", "Replay_1.jpg", 7, 75, 27, 24, BranonorPanel6);
             s_img_Previous_Button.Click += new EventHandler(PreviousButton_Click);
@@ -1303,7 +1303,7 @@ namespace ZenviNex
             }
         }
 
-        private void ZenviNexFormNew_Load(object sender, EventArgs e)
+        private void ZenviNexForm_Load(object sender, EventArgs e)
         {
             // Setting Capture makes this form the capture window, so GetCapture returns its
             // handle. Capture is released straight after.
