@@ -1004,9 +1004,8 @@ namespace ZenviNex
                         break;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string strErr = ex.Message;
             }
 
             finally

@@ -760,9 +760,8 @@ namespace ZenviNex
                     }
                 }
             }
-            catch (Exception pEx)
+            catch (Exception)
             {
-                string sValue = pEx.ToString();
             }
         }
 

@@ -151,9 +151,8 @@ namespace ZenviNex.Classes
                 objXmlDocument = null;
                 return remove;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string error = ex.Message;
                 return remove;
             }
         }
@@ -342,8 +341,7 @@ namespace ZenviNex.Classes
             }
             catch (Exception ex)
             {
-                string a = ex.ToString();
-                return a;
+                return ex.ToString();
             }
 
         }
