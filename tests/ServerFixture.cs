@@ -23,6 +23,8 @@ namespace Tests
         public string Win32Log { get { return Path.Combine(Folder, "win32.log"); } }
         frmBelteVia main;
         Form client;
+        Thread ui, status;
+        volatile bool closing;
 
         public ServerFixture()
         {
@@ -59,9 +61,19 @@ namespace Tests
             // Every form lives on one thread (Mono's WinForms and Xlib fail when two threads
             // draw at once). The server's MediaCenterStatustimerTick runs on a thread of its own
             // instead of its form's timer, as in a process of its own: the client's forms wait
-            // for the server's answers on their thread.
+            // for the server's answers on their thread. That thread has no WinForms
+            // synchronization context: with Mono's, a call that a screen begins and ends there
+            // (Begin... then End...) waits for its whole timeout, now and then, for an answer the
+            // server sent at once, and the screen takes it for an empty queue.
             ManualResetEvent ready = new ManualResetEvent(false);
-            Thread ui = new Thread(() => { client = new Form(); client.Handle.ToString(); ready.Set(); Application.Run(); }) { IsBackground = true };
+            ui = new Thread(() =>
+            {
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                client = new Form();
+                client.Handle.ToString();
+                ready.Set();
+                Application.Run();
+            }) { IsBackground = true };
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
             ready.WaitOne();
@@ -71,14 +83,15 @@ namespace Tests
                 ServerTests.Field<System.Windows.Forms.Timer>(main, "MediaCenterStatustimer").Enabled = false;
             });
             MethodInfo tick = typeof(frmBelteVia).GetMethod("MediaCenterStatustimerTick", BindingFlags.Instance | BindingFlags.NonPublic);
-            new Thread(() =>
+            status = new Thread(() =>
             {
-                while (true)
+                while (!closing)
                 {
                     Thread.Sleep(300);
                     tick.Invoke(main, new object[] { null, EventArgs.Empty });
                 }
-            }) { IsBackground = true }.Start();
+            }) { IsBackground = true };
+            status.Start();
         }
 
         /// <summary>Runs the action on the client's forms' thread.</summary>
@@ -163,8 +176,31 @@ namespace Tests
             return string.Join(" ", Keys(logged).Where(k => k.EndsWith(" 0 0 0")).Select(k => k.Split(' ')[0]));
         }
 
+        /// <summary>
+        /// Ends the status thread, closes every form and ends the forms' thread before the tests'
+        /// domain is unloaded: Mono aborts the threads still running there and finalizes what
+        /// they hold, and with the forms' thread still in its message loop the unload was seen
+        /// to crash (SIGSEGV) or to wait for ever.
+        /// </summary>
         public void Dispose()
         {
+            closing = true;
+            status.Join();
+            Ui(() =>
+            {
+                try
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Concat(new Form[] { main, client }).ToArray())
+                    {
+                        form.Dispose();
+                    }
+                }
+                finally
+                {
+                    Application.ExitThread();
+                }
+            });
+            ui.Join();
             new clsRemoting().UnRegisterChannel();
             try { Directory.Delete(Folder, true); } catch { }
         }
