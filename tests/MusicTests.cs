@@ -12,10 +12,25 @@ namespace Tests
 {
     /// <summary>The client's music screens, queue, now playing and radio, on the server's library.</summary>
     [Collection("server")]
-    public class MusicTests
+    public class MusicTests : IDisposable
     {
         readonly ServerFixture server;
         public MusicTests(ServerFixture fixture) { server = fixture; }
+
+        /// <summary>
+        /// Leaves the screens that a failed test left open by their Back buttons, the last opened
+        /// first, so that their timers stop asking the server before the next test.
+        /// </summary>
+        public void Dispose()
+        {
+            server.Ui(() =>
+            {
+                foreach (Form screen in Application.OpenForms.Cast<Form>().Reverse().Where(f => f.GetType().GetMethod("imgBack_Click", BindingFlags.Instance | BindingFlags.NonPublic) != null).ToArray())
+                {
+                    Call(screen, "imgBack_Click", screen, EventArgs.Empty);
+                }
+            });
+        }
 
         string Path(string folder, string file) { return System.IO.Path.Combine(server.Folder, folder, file); }
 
