@@ -106,6 +106,11 @@ namespace ZenviNex
 
 		static void Main() 
 		{
+			// The screens call the server with Begin... then End... on this thread. Under Mono, with
+			// its WinForms synchronization context installed here, such a call now and then waited
+			// out its whole timeout for an answer the server had already sent, and read as a
+			// failure. The forms' thread therefore runs without that context, as the tests' does.
+			WindowsFormsSynchronizationContext.AutoInstall = false;
 
 			try
 			{
