@@ -419,12 +419,25 @@ namespace ZenviNex
 		private void InvokeGetNowPlayingstatus(object state)
 		{
 			// System.Threading.Timer callbacks run on pool threads; Invoke moves the work to the
-			// UI thread, which owns the controls.
-			this.Invoke(new EventHandler(GetNowPlayingStatus));
+			// UI thread, which owns the controls. Disposing a timer does not stop a callback that
+			// is already queued, so one can run after Back has closed this form; its Invoke then
+			// throws, and uncaught on a pool thread that would end the program.
+			try
+			{
+				this.Invoke(new EventHandler(GetNowPlayingStatus));
+			}
+			catch
+			{}
 		}
 		private void InvokeScrollTitle(object state)
 		{
-			this.Invoke(new EventHandler(m_objScrollTitle.scrollTitle));
+			// As above: a late callback finds this form closed.
+			try
+			{
+				this.Invoke(new EventHandler(m_objScrollTitle.scrollTitle));
+			}
+			catch
+			{}
 		}
 
 		private void StartScroll()
