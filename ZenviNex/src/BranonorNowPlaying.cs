@@ -421,7 +421,7 @@ namespace ZenviNex
 			// System.Threading.Timer callbacks run on pool threads; Invoke moves the work to the
 			// UI thread, which owns the controls. Disposing a timer does not stop a callback that
 			// is already queued, so one can run after Back has closed this form; its Invoke then
-			// throws, and uncaught on a pool thread that would end the program.
+			// throws, and an exception left uncaught on a pool thread ends the program.
 			try
 			{
 				this.Invoke(new EventHandler(GetNowPlayingStatus));
