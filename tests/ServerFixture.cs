@@ -58,6 +58,9 @@ namespace Tests
             // Client threads that wait for the forms' thread, while that thread waits for the
             // server, must leave the server threads enough to answer, as two processes would.
             ThreadPool.SetMinThreads(64, 64);
+            // The proxy's idle connections are kept without a timer: each request would otherwise
+            // leave a 100 s timer behind, still firing when the tests' domain is unloaded (see Dispose).
+            System.Net.ServicePointManager.MaxServicePointIdleTime = Timeout.Infinite;
             // Every form lives on one thread (Mono's WinForms and Xlib fail when two threads
             // draw at once). The server's MediaCenterStatustimerTick runs on a thread of its own
             // instead of its form's timer, as in a process of its own: the client's forms wait
@@ -180,7 +183,10 @@ namespace Tests
         /// Ends the status thread, closes every form and ends the forms' thread before the tests'
         /// domain is unloaded: Mono aborts the threads still running there and finalizes what
         /// they hold, and with the forms' thread still in its message loop the unload was seen
-        /// to crash (SIGSEGV) or to wait for ever.
+        /// to crash (SIGSEGV) or to wait for ever. Disposing the forms also ends their timers:
+        /// Mono's timer thread sorts its timers each time one fires, and an abort that lands in
+        /// that sort comes out as an unhandled InvalidOperationException, which xunit answers
+        /// with Environment.Exit, and that exit and the unload then wait for each other.
         /// </summary>
         public void Dispose()
         {

@@ -149,17 +149,20 @@ namespace Tests
 
         void AboutOpensAndCloses()
         {
-            frmBelteVia main = new frmBelteVia();
-            Call(main, "mnuAbout_Click", null, EventArgs.Empty);
-            BranonorAbout about = Field<BranonorAbout>(main, "frmBranonorAbout");
-            Assert.True(about.Visible);
-            Assert.True(clsGeneral.isAboutRunning);
-            Call(main, "mnuAbout_Click", null, EventArgs.Empty);
-            Assert.Same(about, Field<BranonorAbout>(main, "frmBranonorAbout"));
+            // Disposed, as the fixture's own form is, so that its timers end before the unload.
+            using (frmBelteVia main = new frmBelteVia())
+            {
+                Call(main, "mnuAbout_Click", null, EventArgs.Empty);
+                BranonorAbout about = Field<BranonorAbout>(main, "frmBranonorAbout");
+                Assert.True(about.Visible);
+                Assert.True(clsGeneral.isAboutRunning);
+                Call(main, "mnuAbout_Click", null, EventArgs.Empty);
+                Assert.Same(about, Field<BranonorAbout>(main, "frmBranonorAbout"));
 
-            Call(about, "pbAboutClose_Click", null, EventArgs.Empty);
-            Assert.True(about.IsDisposed);
-            Assert.False(clsGeneral.isAboutRunning);
+                Call(about, "pbAboutClose_Click", null, EventArgs.Empty);
+                Assert.True(about.IsDisposed);
+                Assert.False(clsGeneral.isAboutRunning);
+            }
         }
 
         [Fact]
@@ -175,6 +178,7 @@ namespace Tests
             }
             finally
             {
+                server.Ui(main.Dispose);
                 server.Register();
             }
         }

@@ -113,6 +113,11 @@ namespace BelteVia
 					objGarbageCollectThread.Dispose();
 				}
 
+				if(objNowPlayingThread != null)
+				{
+					objNowPlayingThread.Dispose();
+				}
+
 			}
 			base.Dispose( disposing );
 			GC.SuppressFinalize(this);
